@@ -7,7 +7,6 @@ using Database;
 using TELSALIA.BillCommon.Models.DataModel;
 using TELSALIA.BillCommon.BusinessLogic.Common;
 using TELSALIA.BillCommon.Models.CustomModel;
-using NPinyin;
 namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 {
     /// <summary>

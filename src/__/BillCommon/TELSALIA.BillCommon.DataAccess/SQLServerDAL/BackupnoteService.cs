@@ -7,7 +7,6 @@ using TELSALIA.BillCommon.Models.DataModel;
 using TELSALIA.BillCommon.BusinessLogic.Common;
 using TELSALIA.BillCommon.Models.CustomModel;
 using TELSALIA.BillCommon.DataAccess.IDAL;
-using NPinyin;
 
 namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 {

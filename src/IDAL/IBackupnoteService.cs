@@ -1,0 +1,48 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using TELSALIA.BillCommon.Models.CustomModel;
+using TELSALIA.BillCommon.Models.DataModel;
+
+namespace TELSALIA.BillCommon.DataAccess.IDAL
+{
+    /// <summary>
+    /// 接口层BackupnoteService
+    /// </summary>
+    public interface IBackupnoteService
+    {
+        string CnString { get; set; }
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        int Add(TELSALIA.BillCommon.Models.DataModel.Backupnote model,out string strReturn);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        int Update(TELSALIA.BillCommon.Models.DataModel.Backupnote model,out string strReturn);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        int Delete(string condition,out string strReturn);
+        /// <summary>
+        /// 是否存在该记录
+        /// </summary>
+        bool Exists(int BackupNoteID);
+        /// <summary>
+        /// 得到一个资料[object]
+        /// </summary>
+        object GetObject(string filedName, string condition);
+        /// <summary>
+        /// 得到一个资料[object]
+        /// </summary>
+        object GetObject(string filedName, string condition,string orderField);
+        /// <summary>
+        /// 得到一个对象实体
+        /// </summary>
+        TELSALIA.BillCommon.Models.DataModel.Backupnote GetModel(int BackupNoteID);
+        /// <summary>
+        /// 列表和SearchPanel多条件
+        /// </summary>
+        DataTable GetDataTable(string condition);
+    }
+}

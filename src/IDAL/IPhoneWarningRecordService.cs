@@ -1,0 +1,22 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using TELSALIA.BillCommon.Models.CustomModel;
+using TELSALIA.BillCommon.Models.DataModel;
+
+namespace TELSALIA.BillCommon.DataAccess.IDAL
+{
+    /// <summary>
+    /// 接口层PhoneWarningRecordService
+    /// </summary>
+    public interface IPhoneWarningRecordService
+    {
+        string CnString { get; set; }
+        int Add(Models.DataModel.PhoneWarningRecord model, out string strReturn);
+        int Update(Models.DataModel.PhoneWarningRecord model, out string strReturn);
+        int Delete(string condition, out string strReturn);
+        DataTable GetDataTable(string condition);
+        DataTable PageSelect(int PageIndex, int PageSize, string Where);
+        int SelectCount(string Where);
+    }
+}

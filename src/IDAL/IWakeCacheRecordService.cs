@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using TELSALIA.BillCommon.Models.CustomModel;
+using TELSALIA.BillCommon.Models.DataModel;
+
+namespace TELSALIA.BillCommon.DataAccess.IDAL
+{
+    /// <summary>
+    /// 接口层WakeCacheRecordService
+    /// </summary>
+    public interface IWakeCacheRecordService
+    {
+        string CnString { get; set; }
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        int Add(TELSALIA.BillCommon.Models.DataModel.WakeCacheRecord model, out string strReturn);
+        /// <summary>
+        /// 更新一条数据
+        /// </summary>
+        int Update(TELSALIA.BillCommon.Models.DataModel.WakeCacheRecord model, out string strReturn);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        DataTable GetDataTable(string condition);
+        /// <summary>
+        /// 删除一条数据
+        /// </summary>
+        int Delete(string condition, out string strReturn);
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using TELSALIA.BillCommon.Models.CustomModel;
+using TELSALIA.BillCommon.Models.DataModel;
+
+namespace TELSALIA.BillCommon.DataAccess.IDAL
+{
+    /// <summary>
+    /// 接口层WarningreceiverService
+    /// </summary>
+    public interface IWarningreceiverService
+    {
+        string CnString { get; set; }
+        /// <summary>
+        /// 增加一条数据
+        /// </summary>
+        int Add(TELSALIA.BillCommon.Models.DataModel.Warningreceiver model,out string strReturn);
+        /// <summary>
+        /// 更新无警告人员信息
+        /// </summary>
+        int Update(TELSALIA.BillCommon.Models.DataModel.Warningreceiver model,out string strReturn);
+        /// <summary>
+        /// 删除 无警告人员信息 记录
+        /// </summary>
+        /// <param name="condition">条件</param>
+        /// <returns></returns>
+        int Delete(string condition,out string strReturn);
+        /// <summary>
+        /// 是否存在无警告人员信息记录
+        /// </summary>
+        /// <param name="WarningReceiverID"></param>
+        /// <returns></returns>
+        bool Exists(int WarningReceiverID);
+        /// <summary>
+        /// 获得指定列的值
+        /// </summary>
+        object GetObject(string filedName, string condition);
+        /// <summary>
+        /// 获得指定列的值
+        /// </summary>
+        object GetObject(string filedName, string condition, string orderField);
+        /// <summary>
+        /// 得到一个Warningreceiver对象实体
+        /// </summary>
+        /// <param name="WarningReceiverID"></param>
+        /// <returns></returns>
+        TELSALIA.BillCommon.Models.DataModel.Warningreceiver GetModel(int WarningReceiverID);
+        /// <summary>
+        /// 获得数据列表
+        /// </summary>
+        DataTable GetDataTable(string condition);
+    }
+}
