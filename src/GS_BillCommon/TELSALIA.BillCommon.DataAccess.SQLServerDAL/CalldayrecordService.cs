@@ -139,7 +139,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int CallDayRecordID)
         {
             StringBuilder builder = new StringBuilder();
-            builder.Append("select count(ID) from m_calldayrecord");
+            builder.Append("select count(CallDayRecordID) from m_calldayrecord");
             builder.Append(" where ");
             builder.Append(" CallDayRecordID = @CallDayRecordID  ");
             SqlParameter[] parameters = new SqlParameter[] { new SqlParameter("@CallDayRecordID", SqlDbType.Int) };
@@ -513,7 +513,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 str = " AND " + condition;
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,LocalCharge,InternalCharge,HMTCharge,");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,LocalCharge,InternalCharge,HMTCharge,");
             builder.Append("InternationalCharge,IPCharge,LocalVoiceCharge,LocalInternetCharge,OtherCharge,InsideCharge,TotalCharge FROM m_calldayrecord as a ");
             builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", str);
             SqlRecordset recordset = new SqlRecordset();

@@ -154,7 +154,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int CallNumDayRecordID)//DAL Exists操作
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from m_callnumdayrecord");
+			strSql.Append("select count(CallNumDayRecordID) from m_callnumdayrecord");
 			strSql.Append(" where ");
 			strSql.Append(" CallNumDayRecordID = @CallNumDayRecordID  ");
 			SqlParameter[] parameters = {

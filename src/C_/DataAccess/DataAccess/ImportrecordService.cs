@@ -173,7 +173,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int ImportRecordID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_importrecord");
+            strSql.Append("select count(ImportRecordID) from d_importrecord");
             strSql.Append(" where ");
             strSql.Append(" ImportRecordID = @ImportRecordID  ");
             SqlParameter[] parameters = {

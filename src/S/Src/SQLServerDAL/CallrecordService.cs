@@ -344,7 +344,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int CallRecordID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_CallRecord");
+            strSql.Append("select count(CallRecordID) from d_CallRecord");
             strSql.Append(" where ");
             strSql.Append(" CallRecordID = @CallRecordID  ");
             SqlParameter[] parameters = {

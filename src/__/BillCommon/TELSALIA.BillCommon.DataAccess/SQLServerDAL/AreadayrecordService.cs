@@ -171,7 +171,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int AreaDayRecordID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from m_areadayrecord");
+            strSql.Append("select count(AreaDayRecordID) from m_areadayrecord");
             strSql.Append(" where ");
             strSql.Append(" AreaDayRecordID = @AreaDayRecordID  ");
 
