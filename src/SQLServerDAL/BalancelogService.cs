@@ -153,7 +153,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int BalanceLogID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_balancelog");
+			strSql.Append("select count(BalanceLogID) from d_balancelog");
 			strSql.Append(" where ");
 			strSql.Append(" BalanceLogID = @BalanceLogID  ");
 			SqlParameter[] parameters = {

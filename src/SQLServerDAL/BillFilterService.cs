@@ -131,8 +131,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_billfilter");
-			strSql.Append(" where ");
+			strSql.Append("select count(BillFilterID) from d_billfilter");
+			strSql.Append(" ");
 			SqlParameter[] parameters = {
 					
 			};

@@ -155,7 +155,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int ChargeSchemeID, int TelephoneAreaID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_chargecontainarea");
+            strSql.Append("select count(ChargeSchemeID) from d_chargecontainarea");
             strSql.Append(" where ");
             strSql.Append(" ChargeSchemeID = @ChargeSchemeID and  ");
             strSql.Append(" TelephoneAreaID = @TelephoneAreaID  ");

@@ -136,7 +136,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int ChargeFavorableID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_chargefavorable");
+            strSql.Append("select count(ChargeFavorableID) from d_chargefavorable");
             strSql.Append(" where ");
             strSql.Append(" ChargeFavorableID = @ChargeFavorableID  ");
             SqlParameter[] parameters = {

@@ -130,7 +130,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int TelephoneAreaID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_telephonearea");
+            strSql.Append("select count(TelephoneAreaID) from d_telephonearea");
             strSql.Append(" where ");
             strSql.Append(" TelephoneAreaID = @TelephoneAreaID  ");
             SqlParameter[] parameters = { new SqlParameter("@TelephoneAreaID", SqlDbType.Int) };
@@ -151,7 +151,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(string areaCode)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_telephonearea");
+            strSql.Append("select count(TelephoneAreaID) from d_telephonearea");
             strSql.Append(" where ");
             strSql.Append(" areaCode = @areaCode  ");
             SqlParameter[] parameters = { new SqlParameter("@areaCode", SqlDbType.VarChar,50) };

@@ -215,7 +215,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int TrunkID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_trunk");
+            strSql.Append("select count(TrunkID) from d_trunk");
             strSql.Append(" where ");
             strSql.Append(" TrunkID = @TrunkID  ");
             SqlParameter[] parameters = { new SqlParameter("@TrunkID", SqlDbType.Int) };

@@ -329,7 +329,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int OperatorID)
         {
             System.Text.StringBuilder strSql = new System.Text.StringBuilder();
-            strSql.Append("select count(ID) from d_operator");
+            strSql.Append("select count(OperatorID) from d_operator");
             strSql.Append(" where ");
             strSql.Append(" OperatorID = @OperatorID  ");
             SqlParameter[] parameters = {

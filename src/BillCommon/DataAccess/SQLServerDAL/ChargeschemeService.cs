@@ -172,7 +172,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int ChargeSchemeID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_chargescheme");
+			strSql.Append("select count(ChargeSchemeID) from d_chargescheme");
 			strSql.Append(" where ");
 			strSql.Append(" ChargeSchemeID = @ChargeSchemeID  ");
 			SqlParameter[] parameters = {

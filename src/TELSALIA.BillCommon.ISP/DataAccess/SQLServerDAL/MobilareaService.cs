@@ -157,7 +157,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int headCode)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_mobilarea");
+            strSql.Append("select count(MobilAreaID) from d_mobilarea");
             strSql.Append(" where ");
             strSql.Append(" HeadCode = @HeadCode  ");
             SqlParameter[] parameters = {
@@ -179,7 +179,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(string headCode)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_mobilarea");
+            strSql.Append("select count(MobilAreaID) from d_mobilarea");
             strSql.Append(" where ");
             strSql.Append(" HeadCode = @HeadCode  ");
             SqlParameter[] parameters = {

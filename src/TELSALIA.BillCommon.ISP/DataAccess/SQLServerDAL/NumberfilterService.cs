@@ -156,7 +156,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int NumberFilterID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_numberfilter");
+            strSql.Append("select count(NumberFilterID) from d_numberfilter");
             strSql.Append(" where ");
             strSql.Append(" NumberFilterID = @NumberFilterID  ");
             SqlParameter[] parameters = {
