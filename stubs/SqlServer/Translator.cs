@@ -30,6 +30,9 @@ namespace SqlServerStandIn
 
             // TRUNCATE TABLE x
             (new Regex(@"^(\s*)truncate\s+table\b", Options), "${1}DELETE FROM"),
+
+            // INSERT INTO x (cols) (SELECT ...): SQLite takes the SELECT without the parentheses
+            (new Regex(@"^(\s*insert\s+into\s+[^\s(]+\s*\([^()]*\)\s*)\(\s*(select\b.*)\)\s*$", Options | RegexOptions.Singleline), "${1}${2}"),
         };
 
         private static readonly Regex Placeholder = new Regex("\u0001(\\d+)\u0002");
