@@ -13,6 +13,161 @@ CREATE TABLE d_usingpbx (
     PbxState int,
     PBXNAME varchar(50)
 );
+CREATE TABLE d_admin (
+    AdminID int IDENTITY(1,1) PRIMARY KEY,
+    UserName varchar(50),
+    TrueName varchar(50),
+    PassWord varchar(50),
+    Email varchar(200),
+    FunctionAuthority varchar(200),
+    TelephoneTrafficAuthority varchar(200)
+);
+CREATE TABLE d_AuthorityEmployee (
+    AuthorityEmployeeID int IDENTITY(1,1) PRIMARY KEY,
+    AdminID int,
+    EmployeeID int
+);
+CREATE TABLE d_Employee (
+    EmployeeID int IDENTITY(1,1) PRIMARY KEY,
+    EmployeeName varchar(50),
+    ExtensionNum varchar(50)
+);
+CREATE TABLE d_Department (
+    DepartmentID int IDENTITY(1,1) PRIMARY KEY,
+    DepartmentName varchar(50),
+    Email varchar(200),
+    MonthChargeLimit decimal(18,4),
+    OperationWarning int,
+    PercentWarning int,
+    LimitPercent decimal(18,4),
+    MonthBalance decimal(18,4),
+    MonthChargeUse decimal(18,4),
+    ParentDepartmentID int,
+    DepartmentGUID varchar(50)
+);
+CREATE TABLE d_AdminAttendant (
+    AdminAttendantID int IDENTITY(1,1) PRIMARY KEY,
+    AdminID int,
+    PhoneNum varchar(50),
+    PhoneIP varchar(50),
+    PhoneUserName varchar(50),
+    PhonePassword varchar(50),
+    CallMode varchar(10),
+    CallOut varchar(10),
+    CallAnswer varchar(10),
+    CallTransfer varchar(10),
+    CallRetrieve varchar(10),
+    CallHangup varchar(10),
+    CallConference varchar(10),
+    CallHold varchar(10),
+    CallRestore varchar(10),
+    CallIntrusion varchar(10),
+    CallDemolitions varchar(10),
+    ReservedFile text
+);
+CREATE TABLE s_AdministratorSet (
+    AdministratorID int IDENTITY(1,1) PRIMARY KEY,
+    UserName nvarchar(50),
+    AdministratorName nvarchar(50),
+    ContactInformation nvarchar(50),
+    PassWord nvarchar(50),
+    QueryRight nvarchar(200),
+    Remark text
+);
+CREATE TABLE s_AdministratorRight (
+    AdministratorRightID int IDENTITY(1,1) PRIMARY KEY,
+    UserName nvarchar(50),
+    SubfieldID int
+);
+CREATE TABLE s_SubfieldSet (
+    SubfieldID int IDENTITY(1,1) PRIMARY KEY,
+    SubfieldName varchar(50),
+    IPAddress varchar(50),
+    Port int,
+    UserName varchar(50),
+    PassWord varchar(50),
+    DatabaseName varchar(50),
+    PBXBrand varchar(50),
+    PBXModel varchar(50),
+    MACAddress varchar(50)
+);
+CREATE TABLE d_ContactsList (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    UserName varchar(50),
+    ContactName varchar(50),
+    CompanyName varchar(100),
+    DepartmentName nvarchar(100),
+    JobTitle nvarchar(100),
+    OfficePhone nvarchar(50),
+    MobilePhone nvarchar(50),
+    Mail nvarchar(100),
+    ReservedFile varchar(50),
+    ContactPinYin varchar(50),
+    DepartmentPinYin varchar(50),
+    JobTitlePinYin varchar(50),
+    HomePhoneOne varchar(50),
+    HomePhoneTwo varchar(50),
+    MobilePhoneTwo varchar(50),
+    MobilePhoneThree varchar(50),
+    MobilePhoneFour varchar(50),
+    PortraitureOne varchar(50),
+    PortraitureTwo varchar(50),
+    MobileEmail varchar(50),
+    WorkEmail varchar(50),
+    Address varchar(50),
+    Remarks varchar(50),
+    ContactsDirectoryID int,
+    OfficesName varchar(50),
+    OrderByTop int
+);
+CREATE TABLE d_ContactsDirectory (
+    ContactsDirectoryID int IDENTITY(1,1) PRIMARY KEY,
+    ContactsDirectoryName varchar(50),
+    ParentContactsDirectoryID int
+);
+CREATE TABLE s_AppConfig (
+    AppConfigID int IDENTITY(1,1) PRIMARY KEY,
+    ItemKey varchar(50),
+    ItemValue text
+);
+CREATE TABLE d_softset (
+    SoftsetID int IDENTITY(1,1) PRIMARY KEY,
+    LoginName varchar(200),
+    LoginPath image
+);
+CREATE TABLE d_operaterecordlog (
+    OperateRecordID int IDENTITY(1,1) PRIMARY KEY,
+    OperateDate varchar(50),
+    OperateTime varchar(50),
+    OperateType varchar(50),
+    UserName varchar(20),
+    RealName varchar(20),
+    Content varchar(200),
+    UploadState int,
+    SubfieldID varchar(50),
+    SubfieldName varchar(50),
+    PBXBrand varchar(50),
+    PBXModel varchar(50)
+);
+CREATE TABLE d_backupset (
+    BackupsetID int IDENTITY(1,1) PRIMARY KEY,
+    BackupPath text,
+    ExecuteInterval int,
+    ExecuteTime datetime,
+    DeleteInterval int,
+    IsStart int,
+    UpdateDateTime datetime
+);
+CREATE TABLE d_backupnote (
+    BackupNoteID int IDENTITY(1,1) PRIMARY KEY,
+    BackupDate datetime,
+    BackupPath text,
+    FileName varchar(50),
+    BackupType int,
+    BackupContent varchar(100),
+    BackupResult int,
+    BackupUser varchar(50)
+);
 -- Administration and organisation (G1) end
 
 -- Call records, recordings and call statistics (G2) begin

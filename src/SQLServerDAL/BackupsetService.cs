@@ -133,8 +133,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_backupset");
-			strSql.Append(" where ");
+			strSql.Append("select count(BackupsetID) from d_backupset");
+			strSql.Append("");
 			SqlParameter[] parameters = {
 					
 			};

@@ -188,7 +188,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(string UserName, int SubfieldID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from s_AdministratorRight");
+            strSql.Append("select count(AdministratorRightID) from s_AdministratorRight");
             strSql.Append(" where ");
             strSql.Append(" UserName = @UserName and  ");
             strSql.Append(" SubfieldID = @SubfieldID  ");

@@ -272,7 +272,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int AdministratorID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from s_AdministratorSet");
+			strSql.Append("select count(AdministratorID) from s_AdministratorSet");
 			strSql.Append(" where ");
             strSql.Append(" AdministratorID = @AdministratorID  ");
 			SqlParameter[] parameters = {

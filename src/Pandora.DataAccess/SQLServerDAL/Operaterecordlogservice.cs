@@ -178,7 +178,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int OperateRecordID)
 		{
 			StringBuilder strSql=new StringBuilder();
-            strSql.Append("select count(ID) from d_operaterecordlog");
+            strSql.Append("select count(OperateRecordID) from d_operaterecordlog");
 			strSql.Append(" where ");
 			strSql.Append(" OperateRecordID = @OperateRecordID  ");
 			

@@ -101,7 +101,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_softset");			
+			strSql.Append("select count(SoftsetID) from d_softset");			
 			SqlParameter[] parameters = {
 			};
 

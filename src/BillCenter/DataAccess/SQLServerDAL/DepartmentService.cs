@@ -222,7 +222,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int DepartmentID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_department");
+            strSql.Append("select count(DepartmentID) from d_department");
             strSql.Append(" where ");
             strSql.Append(" DepartmentID = @DepartmentID  ");
             SqlParameter[] parameters = {

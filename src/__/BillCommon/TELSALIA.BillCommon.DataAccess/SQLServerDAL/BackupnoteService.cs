@@ -141,7 +141,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int BackupNoteID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_backupnote");
+			strSql.Append("select count(BackupNoteID) from d_backupnote");
 			strSql.Append(" where ");
 			strSql.Append(" BackupNoteID = @BackupNoteID  ");
 
