@@ -78,7 +78,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" Subject = @Subject , ");
             strSql.Append(" Content = @Content , ");
             strSql.Append(" IsSendAffix = @IsSendAffix  ");
-			strSql.Append(" where  ");
+			strSql.Append(" where BillType=@BillType ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@BillType", SqlDbType.Int,11),
 					new SqlParameter("@IsStart", SqlDbType.Int,11),
@@ -130,8 +130,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_billinfo");
-			strSql.Append(" where ");
+			strSql.Append("select count(*) from d_billinfo");
+			strSql.Append(" ");
 						SqlParameter[] parameters = {
 			};
 

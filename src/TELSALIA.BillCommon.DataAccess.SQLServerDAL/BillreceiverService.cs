@@ -113,7 +113,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int BillReceiverID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_billreceiver");
+			strSql.Append("select count(BillReceiverID) from d_billreceiver");
 			strSql.Append(" where ");
 						strSql.Append(" BillReceiverID = @BillReceiverID  ");
 						SqlParameter[] parameters = {

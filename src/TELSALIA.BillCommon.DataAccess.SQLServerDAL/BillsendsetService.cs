@@ -87,7 +87,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 			strSql.Append(" ProxyPort = @ProxyPort , ");
 			strSql.Append(" ProxyName = @ProxyName , ");
 			strSql.Append(" ProxyPassWord = @ProxyPassWord  ");
-			strSql.Append(" where  ");
+			strSql.Append("  ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@ServerAddress", SqlDbType.VarChar,50),
 					new SqlParameter("@Port", SqlDbType.Int,11),
@@ -145,8 +145,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_billsendset");
-			strSql.Append(" where ");
+			strSql.Append("select count(*) from d_billsendset");
+			strSql.Append(" ");
 						SqlParameter[] parameters = {
 			};
 

@@ -119,7 +119,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int MsgID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from m_HangUpSmsSendRecord");
+            strSql.Append("select count(MsgID) from m_HangUpSmsSendRecord");
             strSql.Append(" where ");
             strSql.Append(" MsgID = @MsgID  ");
             SqlParameter[] parameters = {

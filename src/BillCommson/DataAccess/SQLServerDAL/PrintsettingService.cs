@@ -154,7 +154,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(string HeaderContent,string HeaderFontfamily,int HeaderFontsize,int HeaderFontstyle,string FooterContent,string FooterFontfamily,int FooterFontsize,int FooterFontstyle)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_printsetting");
+			strSql.Append("select count(*) from d_printsetting");
 			strSql.Append(" where ");
                         strSql.Append(" HeaderContent = @HeaderContent and  ");
                         strSql.Append(" HeaderFontfamily = @HeaderFontfamily and  ");

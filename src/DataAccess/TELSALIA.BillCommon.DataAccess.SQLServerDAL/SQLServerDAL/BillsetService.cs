@@ -161,7 +161,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists()
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_billset");
+            strSql.Append("select count(*) from d_billset");
             object obj = Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString());
             if ((obj != null) && (obj.ToString() != "0"))
             {

@@ -149,7 +149,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int LocalCalls, int InternalLong, int HMTLong, int InternationalLong, int IPLong, int LocalVoice, int LocalInternet, int Other, int BillType)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_billtype");
+            strSql.Append("select count(*) from d_billtype");
             strSql.Append(" where ");
             strSql.Append(" LocalCalls = @LocalCalls and  ");
             strSql.Append(" InternalLong = @InternalLong and  ");

@@ -324,7 +324,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int temeplateId)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from m_smstemplate");
+            strSql.Append("select count(temeplateId) from m_smstemplate");
             strSql.Append(" where ");
             strSql.Append(" temeplateId = @temeplateId  ");
             SqlParameter[] parameters = {

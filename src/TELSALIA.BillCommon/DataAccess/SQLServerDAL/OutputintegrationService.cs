@@ -308,7 +308,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int OutputIntegrationID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_outputintegration");
+			strSql.Append("select count(OutputIntegrationID) from d_outputintegration");
 			strSql.Append(" where ");
 			strSql.Append(" OutputIntegrationID = @OutputIntegrationID  ");
             SqlParameter[] parameters = {

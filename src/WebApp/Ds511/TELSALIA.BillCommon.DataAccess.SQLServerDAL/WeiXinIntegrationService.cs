@@ -118,7 +118,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(string AppID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_WeiXinIntegration");
+			strSql.Append("select count(*) from d_WeiXinIntegration");
 			strSql.Append(" where ");
 			strSql.Append(" AppID = @AppID  ");
 			SqlParameter[] parameters = {
