@@ -44,6 +44,7 @@ namespace BillCommon.Tests
             Assert.Equal(1, read.MsgSendType);
             Assert.Equal("【G4】", service.GetObject("SignName", "temeplateName='G4挂机短信'", "temeplateId desc"));
             Assert.Single(service.GetDataTable("temeplateName='G4挂机短信'").Rows);
+            Assert.Equal("", service.GetPrevOrNextPrimaryKey("m_smstemplate", "temeplateId", id.ToString(), "temeplateName='G4挂机短信'", "temeplateId", Enums.UpDownType.Down));
 
             Assert.Equal(0, service.Delete("temeplateId=" + id, out strReturn));
             Assert.False(service.Exists(id));
