@@ -23,11 +23,11 @@ namespace BillCommon.Tests
             IAdminAttendantService service = new AdminAttendantService(cn);
             string strReturn;
             int adminId = Convert.ToInt32(new AdminService(cn).Add(new Admin { UserName = "att" + Guid.NewGuid().ToString("N").Substring(0, 8) }, out strReturn));
-            AdminAttendant model = new AdminAttendant { AdminID = adminId, PhoneNum = "8001", PhoneIP = "10.0.0.8", PhoneUserName = "u8001", PhonePassword = "p", CallMode = "1", CallOut = "1", CallAnswer = "0", ReservedFile = "r" };
+            AdminAttendant model = new AdminAttendant { AdminID = adminId, PhoneNum = "8001", PhoneIP = "127.0.0.8", PhoneUserName = "u8001", PhonePassword = "p", CallMode = "1", CallOut = "1", CallAnswer = "0", ReservedFile = "r" };
 
             Assert.Equal(0, service.Add(model, out strReturn));
             DataRow row = service.GetDataTable("AdminID=" + adminId).Rows[0];
-            Assert.Equal("10.0.0.8", row["PhoneIP"]);
+            Assert.Equal("127.0.0.8", row["PhoneIP"]);
             Assert.Equal("0", row["CallAnswer"]);
 
             model.PhoneNum = "8002";

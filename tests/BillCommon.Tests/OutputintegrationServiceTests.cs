@@ -23,7 +23,7 @@ namespace BillCommon.Tests
             {
                 State = 1, COMPort = "COM3", COMBaudRate = "9600", COMParity = "None", COMDataBits = "8", COMStopBits = "1",
                 CallDirectionMark = 1, CallTypeMark = 0, CallDirectionPar = "呼入,呼出", CallTypePar = "市话", OutputPath = "g4out", SendCoding = "GBK",
-                IsStartFileOutput = 1, IsStartUDP = 0, IsStartCOM = 1, FileName = fileName, OutputFormat = "txt", RecordRemoteIP = "10.0.0.7", Port = 9000,
+                IsStartFileOutput = 1, IsStartUDP = 0, IsStartCOM = 1, FileName = fileName, OutputFormat = "txt", RecordRemoteIP = "127.0.0.1", Port = 9000,
                 OutputField = "CallNumber", OutputString = "{0},{1}", Compart = ",", OutputMode = "1", SerialPortProtocol = "G4协议",
                 InOutParameter = "in", ExtensionGradeParameter = "grade", WineTubeWakeParameter = "wake", MiddleWareParameter = "mw",
                 IsCheckInOut = 1, IsWare = 0, IsOutput = 1, OutputType = "file", IsFTMNB = 0, MiddleRoomStateParameter = "room", MiddleMNBParameter = "mnb"

@@ -30,11 +30,11 @@ namespace BillCommon.Tests
             Assert.Single(table.Rows);
             Assert.Equal("Avaya", table.Rows[0]["PBXBrand"]);
 
-            Assert.Equal(0, service.Update("update s_SubfieldSet set IPAddress='10.1.1.1',DatabaseName='Bill' where " + where, out strReturn));
+            Assert.Equal(0, service.Update("update s_SubfieldSet set IPAddress='127.0.1.1',DatabaseName='Bill' where " + where, out strReturn));
             SubfieldSet model = service.GetModel(where);
             Assert.Equal(5000, model.Port);
             Assert.Equal("S8300", model.PBXModel);
-            Assert.Equal("10.1.1.1", model.IPAddress);
+            Assert.Equal("127.0.1.1", model.IPAddress);
             Assert.Equal("Bill", model.DatabaseName);
 
             model.Port = 5001;
