@@ -120,7 +120,7 @@ namespace BillCommon.Tests
         }
 
         [Fact]
-        public void EmployeeDepartmentAndCompanyCallStatistics()
+        public void EmployeeDepartmentAndCompanyCallStatisticsAndRankings()
         {
             ICalldayrecordService service = new CalldayrecordService(cn);
             string strReturn;

@@ -35,7 +35,7 @@ namespace BillCommon.Tests
                 FileNameField = "file",
                 DataBaseAddress = dataBaseAddress,
                 QuerySentence = "select * from 录音表",
-                URLPath = "http://192.0.2.20/rec",
+                URLPath = "http://127.0.0.1/rec",
                 TimeBoundValue = "5",
                 IsStart = 1,
                 RelationShipType = 2,
@@ -55,7 +55,7 @@ namespace BillCommon.Tests
             IRecordintegrationService service = new RecordintegrationService(cn);
             string strReturn;
             Assert.Equal(0, service.Delete("", out strReturn));
-            Assert.Equal(0, service.Add(NewIntegration("G2录音34", "192.0.2.30"), out strReturn));
+            Assert.Equal(0, service.Add(NewIntegration("G2录音34", "127.0.0.30"), out strReturn));
 
             Recordintegration model = service.GetModel();
             Assert.Equal("G2录音34", model.BrandName);
@@ -63,13 +63,13 @@ namespace BillCommon.Tests
             Assert.Equal(1433, model.Port);
             Assert.Equal(1, model.IsStart);
             Assert.Single(service.GetDataTable("BrandName='G2录音34'").Rows);
-            Assert.Equal("192.0.2.30", service.GetObject("DataBaseAddress", "BrandName='G2录音34'"));
+            Assert.Equal("127.0.0.30", service.GetObject("DataBaseAddress", "BrandName='G2录音34'"));
             Assert.Equal("Recorder", service.GetObject("DataBaseName", "", "BrandName"));
 
             Assert.Equal(0, service.Update(out strReturn));
             Assert.Equal(0, service.GetModel().IsStart);
 
-            Recordintegration changed = NewIntegration("G2录音34b", "192.0.2.31");
+            Recordintegration changed = NewIntegration("G2录音34b", "127.0.0.31");
             changed.Port = 3306;
             Assert.Equal(0, service.Update(changed, out strReturn));
             model = service.GetModel();

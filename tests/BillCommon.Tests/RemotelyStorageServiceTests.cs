@@ -22,7 +22,7 @@ namespace BillCommon.Tests
             return new RemotelyStorage
             {
                 ConnectionType = "FTP",
-                ServerAddress = "192.0.2.10",
+                ServerAddress = "127.0.0.10",
                 StoragePath = "/录音",
                 Port = 21,
                 UserName = userName,
