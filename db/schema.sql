@@ -13,15 +13,469 @@ CREATE TABLE d_usingpbx (
     PbxState int,
     PBXNAME varchar(50)
 );
+CREATE TABLE d_admin (
+    AdminID int IDENTITY(1,1) PRIMARY KEY,
+    UserName varchar(50),
+    TrueName varchar(50),
+    PassWord varchar(50),
+    Email varchar(200),
+    FunctionAuthority varchar(200),
+    TelephoneTrafficAuthority varchar(200)
+);
+CREATE TABLE d_AuthorityEmployee (
+    AuthorityEmployeeID int IDENTITY(1,1) PRIMARY KEY,
+    AdminID int,
+    EmployeeID int
+);
+CREATE TABLE d_Employee (
+    EmployeeID int IDENTITY(1,1) PRIMARY KEY,
+    EmployeeName varchar(50),
+    ExtensionNum varchar(50)
+);
+CREATE TABLE d_Department (
+    DepartmentID int IDENTITY(1,1) PRIMARY KEY,
+    DepartmentName varchar(50),
+    Email varchar(200),
+    MonthChargeLimit decimal(18,4),
+    OperationWarning int,
+    PercentWarning int,
+    LimitPercent decimal(18,4),
+    MonthBalance decimal(18,4),
+    MonthChargeUse decimal(18,4),
+    ParentDepartmentID int,
+    DepartmentGUID varchar(50)
+);
+CREATE TABLE d_AdminAttendant (
+    AdminAttendantID int IDENTITY(1,1) PRIMARY KEY,
+    AdminID int,
+    PhoneNum varchar(50),
+    PhoneIP varchar(50),
+    PhoneUserName varchar(50),
+    PhonePassword varchar(50),
+    CallMode varchar(10),
+    CallOut varchar(10),
+    CallAnswer varchar(10),
+    CallTransfer varchar(10),
+    CallRetrieve varchar(10),
+    CallHangup varchar(10),
+    CallConference varchar(10),
+    CallHold varchar(10),
+    CallRestore varchar(10),
+    CallIntrusion varchar(10),
+    CallDemolitions varchar(10),
+    ReservedFile text
+);
+CREATE TABLE s_AdministratorSet (
+    AdministratorID int IDENTITY(1,1) PRIMARY KEY,
+    UserName nvarchar(50),
+    AdministratorName nvarchar(50),
+    ContactInformation nvarchar(50),
+    PassWord nvarchar(50),
+    QueryRight nvarchar(200),
+    Remark text
+);
+CREATE TABLE s_AdministratorRight (
+    AdministratorRightID int IDENTITY(1,1) PRIMARY KEY,
+    UserName nvarchar(50),
+    SubfieldID int
+);
+CREATE TABLE s_SubfieldSet (
+    SubfieldID int IDENTITY(1,1) PRIMARY KEY,
+    SubfieldName varchar(50),
+    IPAddress varchar(50),
+    Port int,
+    UserName varchar(50),
+    PassWord varchar(50),
+    DatabaseName varchar(50),
+    PBXBrand varchar(50),
+    PBXModel varchar(50),
+    MACAddress varchar(50)
+);
+CREATE TABLE d_ContactsList (
+    ID int IDENTITY(1,1) PRIMARY KEY,
+    UserName varchar(50),
+    ContactName varchar(50),
+    CompanyName varchar(100),
+    DepartmentName nvarchar(100),
+    JobTitle nvarchar(100),
+    OfficePhone nvarchar(50),
+    MobilePhone nvarchar(50),
+    Mail nvarchar(100),
+    ReservedFile varchar(50),
+    ContactPinYin varchar(50),
+    DepartmentPinYin varchar(50),
+    JobTitlePinYin varchar(50),
+    HomePhoneOne varchar(50),
+    HomePhoneTwo varchar(50),
+    MobilePhoneTwo varchar(50),
+    MobilePhoneThree varchar(50),
+    MobilePhoneFour varchar(50),
+    PortraitureOne varchar(50),
+    PortraitureTwo varchar(50),
+    MobileEmail varchar(50),
+    WorkEmail varchar(50),
+    Address varchar(50),
+    Remarks varchar(50),
+    ContactsDirectoryID int,
+    OfficesName varchar(50),
+    OrderByTop int
+);
+CREATE TABLE d_ContactsDirectory (
+    ContactsDirectoryID int IDENTITY(1,1) PRIMARY KEY,
+    ContactsDirectoryName varchar(50),
+    ParentContactsDirectoryID int
+);
+CREATE TABLE s_AppConfig (
+    AppConfigID int IDENTITY(1,1) PRIMARY KEY,
+    ItemKey varchar(50),
+    ItemValue text
+);
+CREATE TABLE d_softset (
+    SoftsetID int IDENTITY(1,1) PRIMARY KEY,
+    LoginName varchar(200),
+    LoginPath image
+);
+CREATE TABLE d_operaterecordlog (
+    OperateRecordID int IDENTITY(1,1) PRIMARY KEY,
+    OperateDate varchar(50),
+    OperateTime varchar(50),
+    OperateType varchar(50),
+    UserName varchar(20),
+    RealName varchar(20),
+    Content varchar(200),
+    UploadState int,
+    SubfieldID varchar(50),
+    SubfieldName varchar(50),
+    PBXBrand varchar(50),
+    PBXModel varchar(50)
+);
+CREATE TABLE d_backupset (
+    BackupsetID int IDENTITY(1,1) PRIMARY KEY,
+    BackupPath text,
+    ExecuteInterval int,
+    ExecuteTime datetime,
+    DeleteInterval int,
+    IsStart int,
+    UpdateDateTime datetime
+);
+CREATE TABLE d_backupnote (
+    BackupNoteID int IDENTITY(1,1) PRIMARY KEY,
+    BackupDate datetime,
+    BackupPath text,
+    FileName varchar(50),
+    BackupType int,
+    BackupContent varchar(100),
+    BackupResult int,
+    BackupUser varchar(50)
+);
 -- Administration and organisation (G1) end
 
 -- Call records, recordings and call statistics (G2) begin
 -- Call records, recordings and call statistics (G2) end
 
 -- Charging rules, operators, areas and trunks (G3) begin
+CREATE TABLE d_chargescheme (
+    ChargeSchemeID int IDENTITY(1,1) PRIMARY KEY,
+    AfterRate decimal(18,4),
+    TelephoneTrafficType int,
+    IsAddLocalCharge int,
+    Remark varchar(200),
+    OperatorID int,
+    CallDirection int,
+    HeadCode varchar(50),
+    TargetNum varchar(50),
+    StartDuration int,
+    StartInterval int,
+    StartRate decimal(18,4),
+    AfterInterval int
+);
+CREATE TABLE d_chargecontainarea (
+    ChargeSchemeID int NOT NULL,
+    TelephoneAreaID int NOT NULL,
+    PRIMARY KEY (ChargeSchemeID, TelephoneAreaID)
+);
+CREATE TABLE d_chargefavorable (
+    ChargeFavorableID int IDENTITY(1,1) PRIMARY KEY,
+    ChargeSchemeID int,
+    StartDate datetime,
+    EndDate datetime,
+    StartRate decimal(18,4),
+    AfterRate decimal(18,4),
+    FavorableType int
+);
+CREATE TABLE d_operator (
+    OperatorID int IDENTITY(1,1) PRIMARY KEY,
+    OperatorName varchar(50),
+    AreaCode varchar(50),
+    IsDefault int,
+    IsFixPhoneCallIn int,
+    IsMobileCallIn int,
+    CallOutStartDuration int,
+    CallOutStartRate decimal(18,4),
+    CallOutAfterDuration int,
+    CallOutAfterRate decimal(18,4),
+    CallInStartDuration int,
+    CallInStartRate decimal(18,4),
+    CallInAfterDuration int,
+    CallInAfterRate decimal(18,4),
+    MobileCallOutStartDuration int,
+    MobileCallOutStartRate decimal(18,4),
+    MobileCallOutAfterDuration int,
+    MobileCallOutAfterRate decimal(18,4),
+    MobileCallInStartDuration int,
+    MobileCallInStartRate decimal(18,4),
+    MobileCallInAfterDuration int,
+    MobileCallInAfterRate decimal(18,4)
+);
+CREATE TABLE d_operatorfavorable (
+    OperatorFavorableID int IDENTITY(1,1) PRIMARY KEY,
+    FavorableType int,
+    OperatorID int,
+    StartDate datetime,
+    EndDate datetime,
+    CallOutStartRate decimal(18,4),
+    CallOutAfterRate decimal(18,4),
+    CallInStartRate decimal(18,4),
+    CallInAfterRate decimal(18,4),
+    IsCallIn int
+);
+CREATE TABLE d_telephonearea (
+    TelephoneAreaID int IDENTITY(1,1) PRIMARY KEY,
+    AreaCode varchar(50),
+    Area varchar(50),
+    AreaName varchar(50)
+);
+CREATE TABLE d_mobilarea (
+    MobilAreaID int IDENTITY(1,1) PRIMARY KEY,
+    HeadCode varchar(50),
+    Area varchar(50),
+    AreaName varchar(50)
+);
+CREATE TABLE d_numberfilter (
+    NumberFilterID int IDENTITY(1,1) PRIMARY KEY,
+    HeadNum varchar(50),
+    NumLength int,
+    DelLength int,
+    CallDirection varchar(50),
+    ChangeNum varchar(50),
+    TrunkNum varchar(50),
+    UsingPbxID int
+);
+CREATE TABLE d_billfilter (
+    BillFilterID int IDENTITY(1,1) PRIMARY KEY,
+    CallDirection varchar(50),
+    ExtensionNum varchar(50),
+    CallNumber varchar(50),
+    TrunkNum varchar(50),
+    ReservedFile varchar(50)
+);
+CREATE TABLE d_trunk (
+    TrunkID int IDENTITY(1,1) PRIMARY KEY,
+    OperatorID int,
+    UsingPbxID int,
+    TrunkPort varchar(50),
+    TrunkNum varchar(50),
+    CallOutNum varchar(50),
+    FixedCallRate varchar(50)
+);
+CREATE TABLE d_balancelog (
+    BalanceLogID int IDENTITY(1,1) PRIMARY KEY,
+    LogDate datetime,
+    EmployeeID int,
+    DepartmentID int,
+    CallRecordID int,
+    EmployeeNumber varchar(50),
+    DepartmentName varchar(50),
+    BeforeBalance decimal(18,4),
+    Charge decimal(18,4),
+    AfterBalance decimal(18,4)
+);
+CREATE TABLE d_rechargelog (
+    RechargeLogID int IDENTITY(1,1) PRIMARY KEY,
+    EmployeeID int,
+    DepartmentID int,
+    ExtensionNum varchar(50),
+    EmployeeNumber varchar(50),
+    EmployeeName varchar(50),
+    RechargeDate datetime,
+    RechargeCharge decimal(18,4),
+    CallCharge decimal(18,4),
+    BalanceCharge decimal(18,4),
+    RechargeUser varchar(50),
+    ReservedFile varchar(50)
+);
 -- Charging rules, operators, areas and trunks (G3) end
 
 -- Bills, output and messages (G4) begin
+CREATE TABLE d_billinfo (
+    BillType int PRIMARY KEY,
+    IsStart int,
+    IsAdminReceive int,
+    IsOtherReceive int,
+    Subject varchar(100),
+    Content text,
+    IsSendAffix int
+);
+CREATE TABLE d_billreceiver (
+    BillReceiverID int IDENTITY(1,1) PRIMARY KEY,
+    AdminID int,
+    OtherEmail varchar(200),
+    BillType int
+);
+CREATE TABLE d_billsendset (
+    ServerAddress varchar(50),
+    Port int,
+    UserName varchar(50),
+    PassWord varchar(50),
+    IsProxy int,
+    ProxyType int,
+    ProxyServerAddress varchar(50),
+    ProxyPort int,
+    ProxyName varchar(50),
+    ProxyPassWord varchar(50)
+);
+CREATE TABLE d_billset (
+    IsMonthSend int,
+    WeekSendTime datetime,
+    DayBalanceCyc datetime,
+    DaySendTime datetime,
+    IsWeekSend int,
+    IsDaySend int,
+    MonthBalanceCyc int,
+    MonthBalanceDay int,
+    MonthBalanceTime datetime,
+    MonthSendTime datetime,
+    WeekBalanceCyc varchar(50),
+    WeekBalanceTime datetime
+);
+CREATE TABLE d_billtype (
+    LocalCalls int,
+    InternalLong int,
+    HMTLong int,
+    InternationalLong int,
+    IPLong int,
+    LocalVoice int,
+    LocalInternet int,
+    Other int,
+    BillType int,
+    LocalCallIn int
+);
+CREATE TABLE d_printsetting (
+    HeaderContent varchar(500),
+    HeaderFontfamily varchar(50),
+    HeaderFontsize int,
+    HeaderFontstyle int,
+    FooterContent varchar(500),
+    FooterFontfamily varchar(50),
+    FooterFontsize int,
+    FooterFontstyle int
+);
+CREATE TABLE d_outputintegration (
+    OutputIntegrationID int IDENTITY(1,1) PRIMARY KEY,
+    State int,
+    COMPort varchar(10),
+    COMBaudRate varchar(10),
+    COMParity varchar(10),
+    COMDataBits varchar(10),
+    COMStopBits varchar(10),
+    CallDirectionMark int,
+    CallTypeMark int,
+    CallDirectionPar text,
+    CallTypePar varchar(500),
+    OutputPath varchar(50),
+    SendCoding varchar(10),
+    IsStartFileOutput int,
+    IsStartUDP int,
+    IsStartCOM int,
+    FileName varchar(50),
+    OutputFormat varchar(50),
+    RecordRemoteIP varchar(50),
+    Port int,
+    OutputField varchar(50),
+    OutputString varchar(500),
+    Compart varchar(10),
+    OutputMode varchar(10),
+    SerialPortProtocol varchar(50),
+    InOutParameter text,
+    ExtensionGradeParameter text,
+    WineTubeWakeParameter text,
+    MiddleWareParameter text,
+    IsCheckInOut int,
+    IsWare int,
+    IsOutput int,
+    OutputType varchar(10),
+    IsFTMNB int,
+    MiddleRoomStateParameter text,
+    MiddleMNBParameter text,
+    ExchangeHousesParameter text
+);
+CREATE TABLE d_WeiXinIntegration (
+    IsStart int,
+    IsCallOut int,
+    IsCallIn int,
+    IsMissCall int,
+    IsWarning int,
+    companyID int,
+    companyName nvarchar(50),
+    AppID nvarchar(50)
+);
+CREATE TABLE m_smstemplate (
+    temeplateId int IDENTITY(1,1) PRIMARY KEY,
+    temeplateName varchar(255),
+    DepartmentName varchar(500),
+    DepartmentId varchar(500),
+    EmployeeId varchar(500),
+    EmployeeName varchar(500),
+    CallInMsg int,
+    CallOutMsg int,
+    SignName varchar(150),
+    MsgContent varchar(500),
+    MsgWordsNumber int,
+    MsgWordsCount int,
+    MsgSendType int
+);
+CREATE TABLE m_HangUpSmsSendRecord (
+    MsgID int IDENTITY(1,1) PRIMARY KEY,
+    ExamineContent nvarchar(400),
+    ExamineUser nvarchar(50),
+    SendDate varchar(50),
+    SendTime varchar(50),
+    ReceiveNumber varchar(50),
+    MsgContent nvarchar(400),
+    MsgWordsCount int,
+    MsgCount int,
+    SendResult int,
+    CallDirection varchar(50)
+);
+CREATE TABLE d_GoodbyeSMSWarningLog (
+    GoodbyeSMSWarningLogID int IDENTITY(1,1) PRIMARY KEY,
+    Receiver varchar(500),
+    ReceiveEmail text,
+    SendTime datetime,
+    ReceiveObjects varchar(500),
+    SendSubject varchar(50),
+    SendContent varchar(500),
+    ExamineUser varchar(50),
+    ExamineContent varchar(500),
+    IsSend int,
+    UploadState int,
+    SubfieldID varchar(50),
+    SubfieldName varchar(50),
+    PBXBrand varchar(50),
+    PBXModel varchar(50)
+);
+CREATE TABLE d_Voicemail (
+    VoicemailID int IDENTITY(1,1) PRIMARY KEY,
+    VoiceDate datetime,
+    VoiceDuration datetime,
+    CallNumber varchar(50),
+    ExtensionNum varchar(50),
+    EmployeeName varchar(50),
+    CheckInDate datetime,
+    RoomState varchar(50),
+    ReservedFile varchar(500),
+    ListenStatus varchar(50)
+);
 -- Bills, output and messages (G4) end
 
 -- Warnings and word lists (G5) begin
