@@ -216,7 +216,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int ResourceOccupyLogID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_resourceoccupylog");
+            strSql.Append("select count(ResourceOccupyLogID) from d_resourceoccupylog");
             strSql.Append(" where ");
             strSql.Append(" ResourceOccupyLogID = @ResourceOccupyLogID  ");
             SqlParameter[] parameters = {

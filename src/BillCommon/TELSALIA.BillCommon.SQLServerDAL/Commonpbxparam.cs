@@ -529,7 +529,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int CommonPbxParamID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_commonpbxparam");
+            strSql.Append("select count(CommonPbxParamID) from d_commonpbxparam");
             strSql.Append(" where ");
             strSql.Append(" CommonPbxParamID = @CommonPbxParamID  ");
             SqlParameter[] parameters = {

@@ -120,7 +120,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int SpecialCommunParamID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_specialcommunparam");
+			strSql.Append("select count(SpecialCommunParamID) from d_specialcommunparam");
 			strSql.Append(" where ");
 			strSql.Append(" SpecialCommunParamID = @SpecialCommunParamID  ");			
 			SqlParameter[] parameters = {

@@ -109,7 +109,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int SpecialPbxParamID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_specialpbxparam");
+			strSql.Append("select count(SpecialPbxParamID) from d_specialpbxparam");
 			strSql.Append(" where ");
 			strSql.Append(" SpecialPbxParamID = @SpecialPbxParamID  ");			
 			SqlParameter[] parameters = {

@@ -193,7 +193,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int UsingPbxID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_usingpbx");
+			strSql.Append("select count(UsingPbxID) from d_usingpbx");
 			strSql.Append(" where ");
 			strSql.Append(" UsingPbxID = @UsingPbxID  ");
 			SqlParameter[] parameters = {

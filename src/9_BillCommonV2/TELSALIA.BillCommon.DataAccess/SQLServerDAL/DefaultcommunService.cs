@@ -110,7 +110,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int DefaultCommunID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_defaultcommun");
+            strSql.Append("select count(DefaultCommunID) from d_defaultcommun");
             strSql.Append(" where ");
             strSql.Append(" DefaultCommunID = @DefaultCommunID  ");
             SqlParameter[] parameters = {

@@ -110,7 +110,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int DefaultPbxID)
         {
             StringBuilder strSql=new StringBuilder();
-            strSql.Append("select count(ID) from d_defaultpbx");
+            strSql.Append("select count(DefaultPbxID) from d_defaultpbx");
             strSql.Append(" where ");
             strSql.Append(" DefaultPbxID = @DefaultPbxID  ");
             SqlParameter[] parameters = {
