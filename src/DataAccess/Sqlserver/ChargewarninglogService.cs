@@ -215,7 +215,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 		public bool Exists(int ChargeWarningLogID)
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_chargewarninglog");
+			strSql.Append("select count(ChargeWarningLogID) from d_chargewarninglog");
 			strSql.Append(" where ");
 			strSql.Append(" ChargeWarningLogID = @ChargeWarningLogID  ");
 			SqlParameter[] parameters = {

@@ -183,7 +183,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists()
         {
             StringBuilder strSql=new StringBuilder();
-            strSql.Append("select count(ID) from d_warninginfo");
+            strSql.Append("select count(*) from d_warninginfo");
             object objResult=Database.SqlExecuter.ExecuteScalar(CnString,strSql.ToString());
             if (objResult != null)
             {

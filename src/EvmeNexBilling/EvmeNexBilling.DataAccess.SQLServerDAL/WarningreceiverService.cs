@@ -136,7 +136,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int WarningReceiverID)
         {
             StringBuilder strSql=new StringBuilder();
-            strSql.Append("select count(ID) from d_warningreceiver");
+            strSql.Append("select count(WarningReceiverID) from d_warningreceiver");
             strSql.Append(" where ");
 			strSql.Append(" WarningReceiverID = @WarningReceiverID  ");
 			SqlParameter[] parameters = {

@@ -200,7 +200,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists(int IntegrationWarningLogID)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select count(ID) from d_integrationwarninglog");
+            strSql.Append("select count(IntegrationWarningLogID) from d_integrationwarninglog");
             strSql.Append(" where ");
             strSql.Append(" IntegrationWarningLogID = @IntegrationWarningLogID  ");
             SqlParameter[] parameters = {

@@ -145,7 +145,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public bool Exists()
 		{
 			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select count(ID) from d_warningsendset");
+			strSql.Append("select count(*) from d_warningsendset");
 			object obj = SqlExecuter.ExecuteScalar(this.CnString, strSql.ToString());
 			if (obj != null && obj.ToString()!="0")
 			{
