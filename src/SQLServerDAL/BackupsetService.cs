@@ -222,10 +222,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					model.IsStart=int.Parse(dr["IsStart"].ToString());
 				}
 
+				dr.Close();
 				return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -246,10 +246,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.AfterBalance=decimal.Parse(dr["AfterBalance"].ToString());
 				}
+				dr.Close();
 				return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -96,7 +96,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append("update s_AdministratorRight set ");
             strSql.Append(" UserName = @UserName , ");
             strSql.Append(" SubfieldID = @SubfieldID  ");
-            strSql.Append(" where UserName=@UserName and SubfieldID=@SubfieldID  ");
+            strSql.Append(" where AdministratorRightID=@AdministratorRightID  ");
             SqlParameter[] parameters = {
 					new SqlParameter("@AdministratorRightID",SqlDbType.Int,4),
 					new SqlParameter("@UserName", SqlDbType.NVarChar,50),
@@ -121,7 +121,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append("update s_AdministratorRight set ");
             strSql.Append(" UserName = @UserName , ");
             strSql.Append(" SubfieldID = @SubfieldID  ");
-            strSql.Append(" where UserName=@UserName and SubfieldID=@SubfieldID  ");
+            strSql.Append(" where AdministratorRightID=@AdministratorRightID  ");
             SqlParameter[] parameters = {
 					new SqlParameter("@AdministratorRightID",SqlDbType.Int,4),
 					new SqlParameter("@UserName", SqlDbType.NVarChar,50),
@@ -262,10 +262,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.SubfieldID = int.Parse(dr["SubfieldID"].ToString());
                 }
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

@@ -357,10 +357,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.Remark = dr["Remark"].ToString();
                 }
+                dr.Close();
                 return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -225,8 +225,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 model.IsSendAffix = int.Parse(dr["IsSendAffix"].ToString());
             }
+            dr.Close();
             return model;
         }
+        dr.Close();
         return null;
     }
 

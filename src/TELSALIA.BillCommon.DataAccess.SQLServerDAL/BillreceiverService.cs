@@ -180,8 +180,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 model.BillType = int.Parse(dr["BillType"].ToString());
             }
+            dr.Close();
             return model;
         }
+        dr.Close();
         return null;
     }
 

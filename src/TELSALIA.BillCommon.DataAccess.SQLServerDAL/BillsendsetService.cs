@@ -233,8 +233,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 model.ProxyPassWord = dr["ProxyPassWord"].ToString();
             }
+            dr.Close();
             return model;
         }
+        dr.Close();
         return null;
     }
 

@@ -246,10 +246,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.TelephoneAreaID = int.Parse(reader["TelephoneAreaID"].ToString());
                 }
+                reader.Close();
                 return model;
             }
             else
             {
+                reader.Close();
                 return null;
             }
         }

@@ -242,10 +242,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.FavorableType = int.Parse(reader["FavorableType"].ToString());
                 }
+                reader.Close();
                 return model;
             }
             else
             {
+                reader.Close();
                 return null;
             }
         }

@@ -224,10 +224,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.AreaName = dr["AreaName"].ToString();
                 }
 
+				dr.Close();
 				return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
             

@@ -258,7 +258,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
 
             StringBuilder strSql = new StringBuilder();
-			strSql.Append("select TrunkID, OperatorID, TrunkPort, TrunkNum, CallOutNum  ");
+			strSql.Append("select TrunkID, OperatorID, UsingPbxID, TrunkPort, TrunkNum, CallOutNum, FixedCallRate  ");
 			strSql.Append("  from d_trunk ");
 			strSql.Append(" where TrunkID=@TrunkID");
 
@@ -279,6 +279,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.OperatorID = int.Parse(dr["OperatorID"].ToString());
                 }
+                if (dr["UsingPbxID"] != null && dr["UsingPbxID"].ToString() != "")
+                {
+                    model.UsingPbxID = int.Parse(dr["UsingPbxID"].ToString());
+                }
                 if (dr["TrunkPort"] != null && dr["TrunkPort"].ToString() != "")
                 {
                     model.TrunkPort = dr["TrunkPort"].ToString();
@@ -291,11 +295,17 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.CallOutNum = dr["CallOutNum"].ToString();
                 }
+                if (dr["FixedCallRate"] != null && dr["FixedCallRate"].ToString() != "")
+                {
+                    model.FixedCallRate = dr["FixedCallRate"].ToString();
+                }
 
+				dr.Close();
 				return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
             

@@ -28,6 +28,9 @@ namespace SqlServerStandIn
             (new Regex(@"\bint\s+identity\s*\(\s*\d+\s*,\s*\d+\s*\)\s*(?:not\s+null\s+)?primary\s+key(?:\s+not\s+null)?", Options),
                 "INTEGER PRIMARY KEY AUTOINCREMENT"),
 
+            // CREATE TABLE: varchar(max), nvarchar(max)
+            (new Regex(@"\b(n?varchar)\s*\(\s*max\s*\)", Options), "$1"),
+
             // TRUNCATE TABLE x
             (new Regex(@"^(\s*)truncate\s+table\b", Options), "${1}DELETE FROM"),
 

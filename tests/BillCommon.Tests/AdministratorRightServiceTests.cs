@@ -40,8 +40,10 @@ namespace BillCommon.Tests
             Assert.Equal(7, Convert.ToInt32(service.GetObject("SubfieldID", "UserName='" + user + "'", "SubfieldID")));
             Assert.Equal(2, service.GetDataTable("UserName='" + user + "'").Rows.Count);
 
+            model.SubfieldID = 9;
             Assert.Equal(0, service.Update(model, out strReturn));
-            Assert.Equal(model.AdministratorRightID, service.GetModel(user, 8).AdministratorRightID);
+            Assert.Equal(model.AdministratorRightID, service.GetModel(user, 9).AdministratorRightID);
+            Assert.False(service.Exists(user, 8));
 
             Assert.Equal(0, service.Delete("UserName='" + user + "' and SubfieldID=7", out strReturn));
             Assert.False(service.Exists(user, 7));
@@ -71,11 +73,13 @@ namespace BillCommon.Tests
 
             trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);
-            Assert.Equal(0, service.Update(service.GetModel(user, 2), trans));
+            AdministratorRight moved = service.GetModel(user, 2);
+            moved.SubfieldID = 4;
+            Assert.Equal(0, service.Update(moved, trans));
             Assert.Equal(0, service.Delete("UserName='" + user + "' and SubfieldID=1", trans));
             Assert.True(trans.CommitTrans());
             Assert.False(service.Exists(user, 1));
-            Assert.True(service.Exists(user, 2));
+            Assert.True(service.Exists(user, 4));
         }
     }
 }

@@ -39,8 +39,9 @@ namespace BillCommon.Tests
             Assert.Equal(new DateTime(2024, 3, 4, 9, 30, 0), read.DaySendTime);
             Assert.Equal(new DateTime(2024, 3, 3, 23, 59, 59), read.WeekBalanceTime);
 
+            read.MonthSendTime = new DateTime(2024, 3, 27, 8, 0, 0);
             Assert.Equal(0, service.Update(read, out strReturn));
-            Assert.Equal(new DateTime(2024, 3, 26, 8, 0, 0), service.GetModel().MonthSendTime);
+            Assert.Equal(new DateTime(2024, 3, 27, 8, 0, 0), service.GetModel().MonthSendTime);
             Assert.Equal(25, Convert.ToInt32(service.GetObject("MonthBalanceDay", "WeekBalanceCyc='G4周一'")));
             Assert.Equal(1, Convert.ToInt32(service.GetObject("IsWeekSend", "", "MonthBalanceDay")));
             Assert.Single(service.GetDataTable("WeekBalanceCyc='G4周一'").Rows);

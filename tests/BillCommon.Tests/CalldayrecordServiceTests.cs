@@ -168,8 +168,9 @@ namespace BillCommon.Tests
             Assert.Equal(new[] { b1, a2, a1 }, new[] { Convert.ToInt32(ranking.Rows[0]["EmployeeID"]), Convert.ToInt32(ranking.Rows[1]["EmployeeID"]), Convert.ToInt32(ranking.Rows[2]["EmployeeID"]) });
             Assert.Equal("部门2101", service.GetCallChargeRanking_New(condition, "EmployeeID").Select("EmployeeID=" + a2)[0]["DepartmentName"]);
 
-            // 只有带随路密码的那天(A1, 4月1日, n=4)
+            // 只有带随路密码的那天(A1, 4月1日, n=4), 条件为空时也是
             AssertValues("GetCarryPasswordCallChargeRanking", service.GetCarryPasswordCallChargeRanking(condition, "EmployeeID"), "EmployeeID", "TotalCharge", new Dictionary<int, decimal> { { a1, 55m } });
+            AssertValues("GetCarryPasswordCallChargeRanking", service.GetCarryPasswordCallChargeRanking("", "EmployeeID"), "EmployeeID", "TotalCharge", new Dictionary<int, decimal> { { a1, 55m } });
 
             DataTable company = service.GetCompanyCallChargeDataTable(condition);
             Assert.Equal(13.75m * 127, Convert.ToDecimal(company.Rows[0]["TotalCharge"]));
@@ -180,11 +181,12 @@ namespace BillCommon.Tests
             AssertValues("GetDepartmentMonthChargeDataTable", service.GetDepartmentMonthChargeDataTable(condition), "DepartmentID", "AprCharge", new Dictionary<int, decimal> { { deptA, 13.75m * 4 }, { deptB, 13.75m * 64 } });
             Assert.Equal(13.75m * 3, Convert.ToDecimal(service.GetEmployeeMonthChargeDataTable(condition).Select("EmployeeID=" + a1)[0]["MarCharge"]));
 
-            // 最后一天: 部门A 4月1日 n=4, 部门B 4月2日 n=64; 员工 A1 n=4, A2 n=16, B1 n=64
-            AssertValues("GetDepartmentSingleCallChargeDataTable", service.GetDepartmentSingleCallChargeDataTable(condition), "DepartmentID", "LocalCharge", new Dictionary<int, decimal> { { deptA, 1m }, { deptB, 16m } });
-            AssertValues("GetDepartmentSingleCallLongDataTable", service.GetDepartmentSingleCallLongDataTable(condition), "DepartmentID", "LocalDuration", new Dictionary<int, decimal> { { deptA, 240m }, { deptB, 3840m } });
-            AssertValues("GetEmployeeSingleCallChargeDataTable", service.GetEmployeeSingleCallChargeDataTable(condition), "EmployeeID", "TotalCharge", new Dictionary<int, decimal> { { a1, 55m }, { a2, 220m }, { b1, 880m } });
-            AssertValues("GetEmployeeSingleCallLongDataTable", service.GetEmployeeSingleCallLongDataTable(condition), "EmployeeID", "TotalDuration", new Dictionary<int, decimal> { { a1, 13200m }, { a2, 52800m }, { b1, 211200m } });
+            // 最后一天(加上 A2 4月1日 n=8): 部门A 4月1日 n=4+8, 部门B 4月2日 n=64; 员工 A1 n=4, A2 n=8, B1 n=64
+            Assert.Equal(0, service.Add(Day(a2, deptA, new DateTime(2031, 4, 1), 8), out strReturn));
+            AssertValues("GetDepartmentSingleCallChargeDataTable", service.GetDepartmentSingleCallChargeDataTable(condition), "DepartmentID", "LocalCharge", new Dictionary<int, decimal> { { deptA, 3m }, { deptB, 16m } });
+            AssertValues("GetDepartmentSingleCallLongDataTable", service.GetDepartmentSingleCallLongDataTable(condition), "DepartmentID", "LocalDuration", new Dictionary<int, decimal> { { deptA, 720m }, { deptB, 3840m } });
+            AssertValues("GetEmployeeSingleCallChargeDataTable", service.GetEmployeeSingleCallChargeDataTable(condition), "EmployeeID", "TotalCharge", new Dictionary<int, decimal> { { a1, 55m }, { a2, 110m }, { b1, 880m } });
+            AssertValues("GetEmployeeSingleCallLongDataTable", service.GetEmployeeSingleCallLongDataTable(condition), "EmployeeID", "TotalDuration", new Dictionary<int, decimal> { { a1, 13200m }, { a2, 26400m }, { b1, 211200m } });
 
             Assert.Equal(0, service.Delete(condition, out strReturn));
         }
@@ -195,7 +197,7 @@ namespace BillCommon.Tests
             ICalldayrecordService service = new CalldayrecordService(cn);
             string strReturn;
             AddSample(service, 2201, 2202);
-            // 部门2201: n 之和 31; 400/800 通话按其他通话的列统计(源码如此)
+            // 部门2201: n 之和 31
             var factors = new Dictionary<Enums.TELEPHONETRAFFICTYPE_CHINESE, int>
             {
                 { Enums.TELEPHONETRAFFICTYPE_CHINESE.本地通话, 1 },
@@ -207,7 +209,7 @@ namespace BillCommon.Tests
                 { Enums.TELEPHONETRAFFICTYPE_CHINESE.内部通话, 7 },
                 { Enums.TELEPHONETRAFFICTYPE_CHINESE.内部话务, 8 },
                 { Enums.TELEPHONETRAFFICTYPE_CHINESE.其他通话, 9 },
-                { Enums.TELEPHONETRAFFICTYPE_CHINESE._400_800___2F通话, 9 }
+                { Enums.TELEPHONETRAFFICTYPE_CHINESE._400_800___2F通话, 10 }
             };
             foreach (Enums.TELEPHONETRAFFICTYPE_CHINESE type in Enum.GetValues(typeof(Enums.TELEPHONETRAFFICTYPE_CHINESE)))
             {

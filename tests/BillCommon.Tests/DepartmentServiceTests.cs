@@ -87,5 +87,26 @@ namespace BillCommon.Tests
             Assert.Equal(third, Convert.ToInt32(page2.Rows[0]["DepartmentID"]));
             Assert.Empty(service.PageSelect(3, 2, where).Rows);
         }
+
+        /// <summary>
+        /// 连接池只有一个连接: GetModel 读完后必须关闭 DataReader, 否则下一次取连接超时
+        /// </summary>
+        [Fact]
+        public void GetModelGivesItsConnectionBack()
+        {
+            string tiny = cn + ";Max Pool Size=1;Connect Timeout=2";
+            string strReturn;
+            int id = new DepartmentService(cn).Add_GetID(new Department { DepartmentName = "池" + Tag() }, out strReturn);
+            for (int i = 0; i < 3; i++)
+            {
+                Assert.Equal(id, new DepartmentService(tiny).GetModel(id).DepartmentID);
+                Assert.Null(new DepartmentService(tiny).GetModel(-1));
+                Assert.Null(new CalldayrecordService(tiny).GetModel(-1));
+                Assert.Null(new TrunkService(tiny).GetModel(-1));
+                Assert.Null(new BillinfoService(tiny).GetModel(-1));
+                Assert.Null(new WarninginfoService(tiny).GetModel(-1));
+            }
+            Assert.Equal(0, new DepartmentService(cn).Delete("DepartmentID=" + id, out strReturn));
+        }
     }
 }

@@ -62,6 +62,7 @@ namespace BillCommon.Tests
             read = service.GetModel(id);
             Assert.Equal("9001", read.Port);
             Assert.Equal(1, read.IsSend);
+            Assert.Equal(new DateTime(2024, 7, 3, 9, 30, 0), read.SendTime);
 
             Assert.Equal(0, service.Delete("IntegrationWarningLogID=" + id, out strReturn));
             Assert.False(service.Exists(id));

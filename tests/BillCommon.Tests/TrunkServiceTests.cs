@@ -49,10 +49,11 @@ namespace BillCommon.Tests
             Assert.Equal("Pbx" + tag, service.PageSelectZW(2, 2, where).Rows[0]["PBXNAME"]);
 
             model.TrunkNum = "T9";
-            model.UsingPbxID = pbxID;
-            model.FixedCallRate = "0.2";
             Assert.Equal(0, service.Update(model, out msg));
-            Assert.Equal("T9", service.GetModel(id).TrunkNum);
+            model = service.GetModel(id);
+            Assert.Equal("T9", model.TrunkNum);
+            Assert.Equal(pbxID, model.UsingPbxID);
+            Assert.Equal("0.1", model.FixedCallRate);
 
             Assert.Equal(0, service.Updates(new Trunk { OperatorID = operatorID, TrunkNum = "T7", CallOutNum = "9" }, where + " and TrunkID>" + id, out msg));
             Assert.Equal(2, service.SelectCount(where + " and TrunkNum='T7' and CallOutNum='9'"));

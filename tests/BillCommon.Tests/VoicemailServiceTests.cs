@@ -32,8 +32,10 @@ namespace BillCommon.Tests
 
             model.VoicemailID = id;
             model.ListenStatus = "已听";
+            model.ReservedFile = "g4_" + new string('v', 60) + ".wav";
             Assert.Equal(0, service.Update(model, out strReturn));
             Assert.Equal("已听", service.GetDataTable("VoicemailID=" + id).Rows[0]["ListenStatus"]);
+            Assert.Equal(model.ReservedFile, service.GetDataTable("VoicemailID=" + id).Rows[0]["ReservedFile"]);
             Assert.Equal(1, service.SelectCount("CallNumber='13800005801'"));
             Assert.Equal(id, Convert.ToInt32(service.PageSelect(1, 10, "CallNumber='13800005801'").Rows[0]["VoicemailID"]));
 

@@ -54,12 +54,15 @@ namespace BillCommon.Tests
             Assert.Equal(600, Convert.ToInt32(service.GetObject("WarningDuration", "WarningType=5901", "WarningDuration")));
             Assert.Single(service.GetDataTable("WarningType=5901").Rows);
 
+            Assert.Equal(0, service.Add(new Warninginfo { WarningType = 5903, Subject = "G5-WI-other" }, out strReturn));
             model.Subject = "G5-WI-updated";
             model.BalanceDay = 7;
             Assert.Equal(0, service.Update(model, out strReturn));
             read = service.GetModel(5901);
             Assert.Equal("G5-WI-updated", read.Subject);
             Assert.Equal(7, read.BalanceDay);
+            Assert.Equal("G5-WI-other", service.GetModel(5903).Subject);
+            Assert.Equal(0, service.Delete("WarningType=5903", out strReturn));
 
             Assert.Equal(0, service.Delete("WarningType=5901", out strReturn));
             Assert.Null(service.GetModel(5901));

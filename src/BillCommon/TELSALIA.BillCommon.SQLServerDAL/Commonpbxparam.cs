@@ -802,10 +802,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.Inline_location = reader["InLineLocation"].ToString();
                 }
+                reader.Close();
                 return model;
             }
             else
             {
+                reader.Close();
                 return null;
             }
         }

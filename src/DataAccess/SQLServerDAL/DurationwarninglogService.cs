@@ -444,10 +444,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     Model.PBXModel = reader["PBXModel"].ToString();
                 }
+                reader.Close();
                 return Model;
             }
             else
             {
+                reader.Close();
                 return null;
             }
          }

@@ -301,10 +301,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.CallInStartRate=decimal.Parse(dr["CallInStartRate"].ToString());
 				}
+				dr.Close();
 				return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -373,10 +373,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 }
         
 			
+				reader.Close();
 				return model;
 			}
 			else
 			{
+				reader.Close();
 				return null;
 			}
 		}

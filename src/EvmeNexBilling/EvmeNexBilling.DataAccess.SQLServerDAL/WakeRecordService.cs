@@ -284,10 +284,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.RelevanceParameter = dr["RelevanceParameter"].ToString();
                 }
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

@@ -116,6 +116,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" TakeEffectDay = @TakeEffectDay , ");
             strSql.Append(" TakeEffectStartTime = @TakeEffectStartTime , ");
             strSql.Append(" TakeEffectEndTime = @TakeEffectEndTime  ");
+            strSql.Append(" where WarningType=@WarningType ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@WarningType", SqlDbType.Int,11),
 					new SqlParameter("@IsStart", SqlDbType.Int,11),
@@ -301,10 +302,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					model.TakeEffectEndTime = DateTime.Parse(dr["TakeEffectEndTime"].ToString());
 				}
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

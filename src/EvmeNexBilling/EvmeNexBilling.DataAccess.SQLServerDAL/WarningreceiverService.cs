@@ -228,10 +228,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.OtherEmail = dr["OtherEmail"].ToString();
                 }
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

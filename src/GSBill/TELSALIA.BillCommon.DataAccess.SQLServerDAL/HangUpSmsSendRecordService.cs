@@ -226,10 +226,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.SendResult = int.Parse(dr["SendResult"].ToString());
                 }
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

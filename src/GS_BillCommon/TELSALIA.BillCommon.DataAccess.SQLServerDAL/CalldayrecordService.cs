@@ -196,6 +196,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             SqlDataReader dataReader = Database.SqlDatabase.GetDataReader(builder.ToString(), this.CnString, parameters);
             if (!dataReader.Read())
             {
+                dataReader.Close();
                 return null;
             }
             record.CallDayRecordID = ((dataReader["CallDayRecordID"] != null) && (dataReader["CallDayRecordID"].ToString() != "")) ? int.Parse(dataReader["CallDayRecordID"].ToString()) : record.CallDayRecordID;
@@ -269,6 +270,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             record.SubfieldName = ((dataReader["SubfieldName"] != null) && (dataReader["SubfieldName"].ToString() != "")) ? dataReader["SubfieldName"].ToString() : record.SubfieldName;
             record.PBXBrand = ((dataReader["PBXBrand"] != null) && (dataReader["PBXBrand"].ToString() != "")) ? dataReader["PBXBrand"].ToString() : record.PBXBrand;
             record.PBXModel = ((dataReader["PBXModel"] != null) && (dataReader["PBXModel"].ToString() != "")) ? dataReader["PBXModel"].ToString() : record.PBXModel;
+            dataReader.Close();
             return record;
         }
 
@@ -285,6 +287,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             SqlDataReader dataReader = Database.SqlDatabase.GetDataReader(builder.ToString(), this.CnString, new SqlParameter[0]);
             if (!dataReader.Read())
             {
+                dataReader.Close();
                 return null;
             }
             record.CallDayRecordID = ((dataReader["CallDayRecordID"] != null) && (dataReader["CallDayRecordID"].ToString() != "")) ? int.Parse(dataReader["CallDayRecordID"].ToString()) : record.CallDayRecordID;
@@ -358,6 +361,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             record.SubfieldName = ((dataReader["SubfieldName"] != null) && (dataReader["SubfieldName"].ToString() != "")) ? dataReader["SubfieldName"].ToString() : record.SubfieldName;
             record.PBXBrand = ((dataReader["PBXBrand"] != null) && (dataReader["PBXBrand"].ToString() != "")) ? dataReader["PBXBrand"].ToString() : record.PBXBrand;
             record.PBXModel = ((dataReader["PBXModel"] != null) && (dataReader["PBXModel"].ToString() != "")) ? dataReader["PBXModel"].ToString() : record.PBXModel;
+            dataReader.Close();
             return record;
         }
 
@@ -371,6 +375,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             if (condition.Trim() != "")
             {
                 builder.Append(" where " + condition + " AND CarryPassword !='' ");
+            }
+            else
+            {
+                builder.Append(" where CarryPassword !='' ");
             }
             builder.AppendFormat(" GROUP BY {0} ", strID);
             builder.Append(orderby);
@@ -513,8 +521,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 str = " AND " + condition;
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,LocalCharge,InternalCharge,HMTCharge,");
-            builder.Append("InternationalCharge,IPCharge,LocalVoiceCharge,LocalInternetCharge,OtherCharge,InsideCharge,TotalCharge FROM m_calldayrecord as a ");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalCharge) as LocalCharge,sum(InternalCharge) as InternalCharge,sum(HMTCharge) as HMTCharge,");
+            builder.Append("sum(InternationalCharge) as InternationalCharge,sum(IPCharge) as IPCharge,sum(LocalVoiceCharge) as LocalVoiceCharge,sum(LocalInternetCharge) as LocalInternetCharge,sum(OtherCharge) as OtherCharge,sum(InsideCharge) as InsideCharge,sum(TotalCharge) as TotalCharge FROM m_calldayrecord as a ");
             builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
@@ -531,8 +539,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
 
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,DepartmentName,RecordDate,LocalDuration,InternalDuration,HMTDuration,");
-            builder.Append("InternationalDuration,IPDuration,LocalVoiceDuration,LocalInternetDuration,OtherDuration,InsideDuration,TotalDuration FROM m_calldayrecord as a ");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
+            builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
             builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", condition2);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
@@ -697,7 +705,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 str = " where " + condition;
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,EmployeeID,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,sum(TotalCharge) as YearCharge,");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,max(EmployeeID) as EmployeeID,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,sum(TotalCharge) as YearCharge,");
             builder.Append("sum(CASE when RecordMonth=1 then TotalCharge END) as JanCharge,sum(CASE when RecordMonth=2 then TotalCharge END) as FebCharge,");
             builder.Append("sum(CASE when RecordMonth=3 then TotalCharge END) as MarCharge,sum(CASE when RecordMonth=4 then TotalCharge END) as AprCharge,");
             builder.Append("sum(CASE when RecordMonth=5 then TotalCharge END) as MayCharge,sum(CASE when RecordMonth=6 then TotalCharge END) as JunCharge,");
@@ -718,8 +726,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 str = " AND " + condition;
             }
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,CallDayRecordID,EmployeeID,ExtensionNum,EmployeeName,DepartmentName,RecordDate,LocalCharge,InternalCharge,HMTCharge,");
-            builder.Append("InternationalCharge,IPCharge,LocalVoiceCharge,LocalInternetCharge,OtherCharge,InsideCharge,TotalCharge FROM m_calldayrecord as a ");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,max(CallDayRecordID) as CallDayRecordID,EmployeeID,max(ExtensionNum) as ExtensionNum,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalCharge) as LocalCharge,sum(InternalCharge) as InternalCharge,sum(HMTCharge) as HMTCharge,");
+            builder.Append("sum(InternationalCharge) as InternationalCharge,sum(IPCharge) as IPCharge,sum(LocalVoiceCharge) as LocalVoiceCharge,sum(LocalInternetCharge) as LocalInternetCharge,sum(OtherCharge) as OtherCharge,sum(InsideCharge) as InsideCharge,sum(TotalCharge) as TotalCharge FROM m_calldayrecord as a ");
             builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
@@ -736,8 +744,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
 
             StringBuilder builder = new StringBuilder();
-            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,CallDayRecordID,EmployeeID,ExtensionNum,EmployeeName,DepartmentName,RecordDate,LocalDuration,InternalDuration,HMTDuration,");
-            builder.Append("InternationalDuration,IPDuration,LocalVoiceDuration,LocalInternetDuration,OtherDuration,InsideDuration,TotalDuration FROM m_calldayrecord as a ");
+            builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,max(CallDayRecordID) as CallDayRecordID,EmployeeID,max(ExtensionNum) as ExtensionNum,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
+            builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
             builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", condition2);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
@@ -785,7 +793,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
             else if (telephoneTrafficType == TELSALIA.BillCommon.Models.CustomModel.Enums.TELEPHONETRAFFICTYPE_CHINESE._400_800___2F通话)
             {
-                str = "SUM(OtherCount) AS COUNTS,'0' AS PRECOUNTS,'' AS COUNTSSPEED,SUM(OtherDuration) AS DURATIONS,'0' AS DURATIONSF,'0' AS PREDURATIONS,'0' AS PREDURATIONSF,'' AS DURATIONSSPEED,SUM(OtherCharge) AS CHARGES,'0.000' AS PRECHARGES,'' AS CHARGESSPEED";
+                str = "SUM(Count400800) AS COUNTS,'0' AS PRECOUNTS,'' AS COUNTSSPEED,SUM(Duration400800) AS DURATIONS,'0' AS DURATIONSF,'0' AS PREDURATIONS,'0' AS PREDURATIONSF,'' AS DURATIONSSPEED,SUM(Charge400800) AS CHARGES,'0.000' AS PRECHARGES,'' AS CHARGESSPEED";
             }
             StringBuilder builder = new StringBuilder();
             builder.AppendFormat("select '' AS RowNum,'" + telephoneTrafficType.ToString() + "' AS TELEPHONETRAFFICTYPE,{0} FROM m_calldayrecord", str);

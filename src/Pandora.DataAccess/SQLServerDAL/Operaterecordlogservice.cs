@@ -300,10 +300,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
                     model.PBXModel = dataReader["PBXModel"].ToString();
 				}
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

@@ -262,10 +262,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.IsCallIn=int.Parse(dataReader["IsCallIn"].ToString());
 				}
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

@@ -374,10 +374,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.StartTimeField=dataReader["StartTimeField"].ToString();
 				}
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

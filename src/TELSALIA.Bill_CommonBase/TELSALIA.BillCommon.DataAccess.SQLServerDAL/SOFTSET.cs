@@ -153,10 +153,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.LoginPath=(byte[])dr["LoginPath"];
 				}
+				dr.Close();
 				return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -293,10 +293,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.PBXNAME=dataReader["PBXNAME"].ToString();
 				}
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

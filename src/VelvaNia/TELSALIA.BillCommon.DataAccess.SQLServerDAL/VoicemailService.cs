@@ -103,7 +103,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@EmployeeName", SqlDbType.VarChar,50),
 					new SqlParameter("@CheckInDate", SqlDbType.DateTime),
 					new SqlParameter("@RoomState", SqlDbType.VarChar,50),
-					new SqlParameter("@ReservedFile", SqlDbType.VarChar,50),
+					new SqlParameter("@ReservedFile", SqlDbType.VarChar,500),
 					new SqlParameter("@ListenStatus", SqlDbType.VarChar,50)};
 			parameters[0].Value = model.VoicemailID;
 			parameters[1].Value = model.VoiceDate;

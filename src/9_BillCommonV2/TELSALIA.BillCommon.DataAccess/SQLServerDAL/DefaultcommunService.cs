@@ -176,10 +176,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.CommunParam = dr["CommunParam"].ToString();
                 }
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

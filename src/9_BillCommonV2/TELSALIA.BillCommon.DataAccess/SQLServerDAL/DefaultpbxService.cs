@@ -176,10 +176,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.IsCommon = int.Parse(dr["IsCommon"].ToString());
                 }
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }
@@ -222,10 +224,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.IsCommon = int.Parse(dr["IsCommon"].ToString());
                 }
                 model.CommonPbxParam= new CommonpbxparamService(_CnString).GetModel(model.PbxParamID);
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

@@ -335,10 +335,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.ParentDepartmentID = int.Parse(reader["ParentDepartmentID"].ToString());
                 }
 
+                reader.Close();
                 return model;
             }
             else
             {
+                reader.Close();
                 return null;
             }
         }

@@ -297,10 +297,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.AfterInterval = int.Parse(dr["AfterInterval"].ToString());
                 }
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

@@ -165,11 +165,11 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                         strSql.Append(" FooterFontsize = @FooterFontsize and  ");
                         strSql.Append(" FooterFontstyle = @FooterFontstyle  ");
 			SqlParameter[] parameters = {
-					new SqlParameter("@HeaderContent",SqlDbType.Text),
+					new SqlParameter("@HeaderContent",SqlDbType.VarChar,500),
 					new SqlParameter("@HeaderFontfamily",SqlDbType.VarChar,50),
 					new SqlParameter("@HeaderFontsize",SqlDbType.Int,11),
 					new SqlParameter("@HeaderFontstyle",SqlDbType.Int,11),
-					new SqlParameter("@FooterContent",SqlDbType.Text),
+					new SqlParameter("@FooterContent",SqlDbType.VarChar,500),
 					new SqlParameter("@FooterFontfamily",SqlDbType.VarChar,50),
 					new SqlParameter("@FooterFontsize",SqlDbType.Int,11),
 					new SqlParameter("@FooterFontstyle",SqlDbType.Int,11)
@@ -257,10 +257,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.FooterFontstyle = int.Parse(dr["FooterFontstyle"].ToString());
                 }
         
+                    dr.Close();
                     return model;
 			}
 			else
 			{
+				dr.Close();
 				return null;
 			}
 		}

@@ -290,10 +290,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.CallNumber = dataReader["CallNumber"].ToString();
                 }
 
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }

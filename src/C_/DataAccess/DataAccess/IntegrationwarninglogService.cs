@@ -257,7 +257,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select IntegrationWarningLogID, Receiver, StopTime, LastDuration, OutputType, RecordRemoteIP, Port, ExamineUser, ExamineContent,ReceiveEmail ,IsSend,UploadState,SubfieldID,SubfieldName,PBXBrand,PBXModel ");
+            strSql.Append("select IntegrationWarningLogID, Receiver, StopTime, LastDuration, OutputType, RecordRemoteIP, Port, ExamineUser, ExamineContent,ReceiveEmail ,IsSend,SendTime,UploadState,SubfieldID,SubfieldName,PBXBrand,PBXModel ");
             strSql.Append("  from d_integrationwarninglog ");
             strSql.Append(" where IntegrationWarningLogID=@IntegrationWarningLogID");
             SqlParameter[] parameters = {
@@ -312,6 +312,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.IsSend = int.Parse(dataReader["IsSend"].ToString());
                 }
+                if (dataReader["SendTime"] != null && dataReader["SendTime"].ToString() != "")
+                {
+                    model.SendTime = DateTime.Parse(dataReader["SendTime"].ToString());
+                }
                 if (dataReader["UploadState"] != null && dataReader["UploadState"].ToString() != "")
                 {
                     model.UploadState = int.Parse(dataReader["UploadState"].ToString());
@@ -333,10 +337,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.PBXModel = dataReader["PBXModel"].ToString();
                 }
 
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }

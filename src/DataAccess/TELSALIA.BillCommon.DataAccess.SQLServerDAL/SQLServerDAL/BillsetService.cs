@@ -98,7 +98,6 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" MonthSendTime = @MonthSendTime , ");
             strSql.Append(" WeekBalanceCyc = @WeekBalanceCyc , ");
             strSql.Append(" WeekBalanceTime = @WeekBalanceTime  ");
-            strSql.Append(" where IsMonthSend=@IsMonthSend and IsWeekSend=@IsWeekSend and IsDaySend=@IsDaySend and MonthBalanceCyc=@MonthBalanceCyc and MonthBalanceDay=@MonthBalanceDay and MonthBalanceTime=@MonthBalanceTime and MonthSendTime=@MonthSendTime and WeekBalanceCyc=@WeekBalanceCyc and WeekBalanceTime=@WeekBalanceTime and WeekSendTime=@WeekSendTime and DayBalanceCyc=@DayBalanceCyc and DaySendTime=@DaySendTime  ");
             System.Data.SqlClient.SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@IsMonthSend", SqlDbType.Int,11),
 					new System.Data.SqlClient.SqlParameter("@WeekSendTime", SqlDbType.DateTime),
@@ -274,10 +273,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 }
 
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

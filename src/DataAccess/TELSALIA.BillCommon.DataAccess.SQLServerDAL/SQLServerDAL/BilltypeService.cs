@@ -267,10 +267,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.LocalCallIn = int.Parse(dr["LocalCallIn"].ToString());
                 }
 
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }

@@ -426,10 +426,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.MsgSendType = int.Parse(dataReader["MsgSendType"].ToString());
                 }
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }

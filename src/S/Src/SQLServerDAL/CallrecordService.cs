@@ -552,10 +552,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.NumberType = dr["NumberType"].ToString();
                 }
+                dr.Close();
                 return model;
             }
             else
             {
+                dr.Close();
                 return null;
             }
         }
@@ -604,6 +606,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 
                 }
             }
+            dr.Close();
             return model;
 
         }

@@ -254,10 +254,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.AreaName = dataReader["AreaName"].ToString();
                 }
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }
@@ -295,10 +297,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.AreaName = dataReader["AreaName"].ToString();
                 }
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }

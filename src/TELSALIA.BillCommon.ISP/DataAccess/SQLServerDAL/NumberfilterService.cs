@@ -247,10 +247,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 {
                     model.UsingPbxID = int.Parse(dataReader["UsingPbxID"].ToString());
                 }
+                dataReader.Close();
                 return model;
             }
             else
             {
+                dataReader.Close();
                 return null;
             }
         }

@@ -536,10 +536,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 				{
 					model.ExchangeHousesParameter = dataReader["ExchangeHousesParameter"].ToString();
 				}
+                dataReader.Close();
                 return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

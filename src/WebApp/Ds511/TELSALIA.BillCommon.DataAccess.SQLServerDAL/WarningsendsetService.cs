@@ -244,10 +244,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					model.ProxyPassWord = dataReader["ProxyPassWord"].ToString();
 				}
 
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

@@ -191,10 +191,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					model.CompanyName = dataReader["CompanyName"].ToString();
 				}
 
+				dataReader.Close();
 				return model;
 			}
 			else
 			{
+				dataReader.Close();
 				return null;
 			}
 		}

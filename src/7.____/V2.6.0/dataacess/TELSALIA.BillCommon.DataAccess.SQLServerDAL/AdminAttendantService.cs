@@ -54,7 +54,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@CallRestore", SqlDbType.VarChar,10),
 					new SqlParameter("@CallIntrusion", SqlDbType.VarChar,10),
 					new SqlParameter("@CallDemolitions", SqlDbType.VarChar,10),
-					new SqlParameter("@ReservedFile", SqlDbType.VarChar,10)};
+					new SqlParameter("@ReservedFile", SqlDbType.Text)};
             parameters[0].Value = model.AdminID;
             parameters[1].Value = model.PhoneNum;
             parameters[2].Value = model.PhoneIP;
@@ -145,7 +145,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@CallRestore", SqlDbType.VarChar,10),
 					new SqlParameter("@CallIntrusion", SqlDbType.VarChar,10),
 					new SqlParameter("@CallDemolitions", SqlDbType.VarChar,10),
-					new SqlParameter("@ReservedFile", SqlDbType.VarChar,10)};
+					new SqlParameter("@ReservedFile", SqlDbType.Text)};
             parameters[0].Value = model.AdminID;
             parameters[1].Value = model.CallOut;
             parameters[2].Value = model.CallAnswer;

@@ -147,10 +147,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     model.Words = sdr["Words"].ToString();
                 }
 
+                sdr.Close();
                 return model;
             }
             else
             {
+                sdr.Close();
                 return null;
             }
         }
