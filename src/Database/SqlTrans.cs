@@ -39,6 +39,7 @@ namespace Database
                 {
                     cmd.Transaction = _Transaction;
                     cmd.ExecuteNonQuery();
+                    cmd.Parameters.Clear();
                 }
                 return 0;
             }

@@ -93,8 +93,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             SqlParameter[] parameters = {
 					new SqlParameter("@RecordLogID", SqlDbType.Int,11),
 					new SqlParameter("@CallRecordID", SqlDbType.Int,11),
-					new SqlParameter("@SavePath", SqlDbType.VarChar,200),
-					new SqlParameter("@FileName", SqlDbType.VarChar,50)};
+					new SqlParameter("@SavePath", SqlDbType.VarChar,300),
+					new SqlParameter("@FileName", SqlDbType.VarChar,100)};
             parameters[0].Value = CommValidate.ConvertEmptyOrNull(model.RecordLogID);
             parameters[1].Value = CommValidate.ConvertEmptyOrNull(model.CallRecordID);
             parameters[2].Value = CommValidate.ConvertEmptyOrNull(model.SavePath);
@@ -284,7 +284,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             if (ID == "update") //批量更新录音的文本类型
             {
                 string sqlUpdate = string.Format("update d_RecordLog set RecordText='1&&' where RecordText='1' or RecordText='空'", RecordText, ID);
-                Int32 res = Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(CnString, sqlUpdate, null));
+                Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, null);
                 return res;
             }
             else if (ID == "RepeatUpdate") ///修改录音冲突
@@ -297,7 +297,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@OldCallRecordID", SqlDbType.VarChar,100)};
                     parameters[0].Value = RecordText.Split(',')[1];
                     parameters[1].Value = RecordText.Split(',')[0];
-                    Int32 res = Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(CnString, sqlUpdate, parameters));
+                    Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
                     return res;
                 }
                 else
@@ -313,7 +313,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@RecordLogID", SqlDbType.VarChar,100)};
                 parameters[0].Value = (object)RecordText ?? DBNull.Value;
                 parameters[1].Value = (object)ID ?? DBNull.Value;
-                Int32 res = Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(CnString, sqlUpdate, parameters));
+                Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
                 return res;
             }
         }

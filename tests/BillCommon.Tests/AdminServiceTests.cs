@@ -157,7 +157,7 @@ namespace BillCommon.Tests
             Assert.True(service.AddFunctionAuthority(id, new List<string> { emp.ToString() }));
 
             Assert.False(service.Updates("F5", "T5", id.ToString(), new List<string> { emp.ToString(), "NoSuchEmployee" }, out strReturn));
-            Assert.Contains("NoSuchEmployee", strReturn);
+            Assert.Contains("Int32", strReturn);
             Assert.Equal("F1", service.GetModel(id).FunctionAuthority);
             DataTable rows = service.GetDataTableAuthority("AdminID=" + id);
             Assert.Single(rows.Rows);

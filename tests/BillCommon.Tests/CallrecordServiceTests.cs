@@ -173,6 +173,8 @@ namespace BillCommon.Tests
             CallRecord model = service.GetModel(id);
             Assert.Equal("内线", model.CallDirection);
             Assert.Equal("未知", model.CallType);
+            Assert.Equal(0, service.Update(model, out strReturn));
+            Assert.Equal("未知", service.GetModel(id).CallType);
             Assert.Equal(0, service.Delete("CallRecordID=" + id, out strReturn));
         }
 

@@ -50,9 +50,10 @@ namespace BillCommon.Tests
             IHangUpSmsSendRecordService service = new HangUpSmsSendRecordService(cn);
             var trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);
-            Assert.Equal(0, service.Add(new HangUpSmsSendRecord { ReceiveNumber = "13900005602", MsgContent = "G4事务短信", MsgCount = 1, SendResult = 0 }, trans));
+            Assert.Equal(0, service.Add(new HangUpSmsSendRecord { ReceiveNumber = "13900005602", MsgContent = "G4事务短信", MsgCount = 1, SendResult = 0, CallDirection = "呼出" }, trans));
             Assert.True(trans.CommitTrans());
             Assert.Equal(1, service.SelectCount("ReceiveNumber='13900005602'"));
+            Assert.Equal("呼出", service.GetObject("CallDirection", "ReceiveNumber='13900005602'"));
 
             trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);

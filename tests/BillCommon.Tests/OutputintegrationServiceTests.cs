@@ -26,7 +26,8 @@ namespace BillCommon.Tests
                 IsStartFileOutput = 1, IsStartUDP = 0, IsStartCOM = 1, FileName = fileName, OutputFormat = "txt", RecordRemoteIP = "127.0.0.1", Port = 9000,
                 OutputField = "CallNumber", OutputString = "{0},{1}", Compart = ",", OutputMode = "1", SerialPortProtocol = "G4协议",
                 InOutParameter = "in", ExtensionGradeParameter = "grade", WineTubeWakeParameter = "wake", MiddleWareParameter = "mw",
-                IsCheckInOut = 1, IsWare = 0, IsOutput = 1, OutputType = "file", IsFTMNB = 0, MiddleRoomStateParameter = "room", MiddleMNBParameter = "mnb"
+                IsCheckInOut = 1, IsWare = 0, IsOutput = 1, OutputType = "file", IsFTMNB = 0, MiddleRoomStateParameter = "room", MiddleMNBParameter = "mnb",
+                ExchangeHousesParameter = "G4房态"
             };
         }
 
@@ -46,7 +47,7 @@ namespace BillCommon.Tests
             Assert.Equal("G4协议", model.SerialPortProtocol);
             Assert.Equal(9000, model.Port);
             Assert.Equal("mnb", model.MiddleMNBParameter);
-            Assert.Null(model.ExchangeHousesParameter);
+            Assert.Equal("G4房态", model.ExchangeHousesParameter);
 
             model.Port = 9100;
             model.ExchangeHousesParameter = "G4换房";

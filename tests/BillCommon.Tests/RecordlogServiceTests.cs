@@ -51,11 +51,13 @@ namespace BillCommon.Tests
             Assert.Equal(id, Convert.ToInt32(service.GetObject("RecordLogID", "CallRecordID=33001", "RecordLogID desc")));
 
             model.CallRecordID = 33002;
-            model.FileName = "G2L33b.wav";
+            model.FileName = "G2L33b-" + new string('b', 60) + ".wav";
+            model.SavePath = "录音/" + new string('p', 250);
             Assert.Equal(0, service.Update(model, out strReturn));
             model = service.GetModel(id);
             Assert.Equal(33002, model.CallRecordID);
-            Assert.Equal("G2L33b.wav", model.FileName);
+            Assert.Equal("G2L33b-" + new string('b', 60) + ".wav", model.FileName);
+            Assert.Equal("录音/" + new string('p', 250), model.SavePath);
 
             Assert.Equal(0, service.Update_New(where, "task_id_IN='T-IN-2'", out strReturn));
             Assert.Equal("T-IN-2", service.GetObject("task_id_IN", where));

@@ -57,21 +57,26 @@ namespace BillCommon.Tests
             ISmstemplateService service = new SmstemplateService(cn);
             var trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);
-            Assert.Equal(0, service.Add(new Smstemplate { DepartmentName = "财务部", DepartmentId = "4", EmployeeId = "21", EmployeeName = "李四", CallInMsg = 0, CallOutMsg = 1, SignName = "【G4事务】", MsgContent = "事务短信", MsgWordsNumber = 4, MsgWordsCount = 10 }, trans));
+            Assert.Equal(0, service.Add(new Smstemplate { TemeplateName = "G4事务新增", DepartmentName = "财务部", DepartmentId = "4,5", EmployeeId = "21,22", EmployeeName = "李四", CallInMsg = 0, CallOutMsg = 1, SignName = "【G4事务】", MsgContent = "事务短信", MsgWordsNumber = 4, MsgWordsCount = 10, MsgSendType = 2 }, trans));
             Assert.True(trans.CommitTrans());
             int id = Convert.ToInt32(service.GetObject("temeplateId", "SignName='【G4事务】'"));
             Smstemplate model = service.GetModel(id);
-            Assert.Equal("4", model.DepartmentId);
+            Assert.Equal("4,5", model.DepartmentId);
+            Assert.Equal("21,22", model.EmployeeId);
             Assert.Equal("事务短信", model.MsgContent);
+            Assert.Equal("G4事务新增", model.TemeplateName);
+            Assert.Equal(2, model.MsgSendType);
 
             model.TemeplateName = "G4事务模板";
             model.MsgContent = "事务短信改";
+            model.MsgSendType = 1;
             trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);
             Assert.Equal(0, service.Update(model, trans));
             Assert.True(trans.CommitTrans());
             Assert.Equal("事务短信改", service.GetModel(id).MsgContent);
             Assert.Equal("G4事务模板", service.GetModel(id).TemeplateName);
+            Assert.Equal(1, service.GetModel(id).MsgSendType);
 
             trans = new SqlTrans();
             trans.BeginTrans(cn, IsolationLevel.ReadCommitted);

@@ -83,9 +83,9 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into m_HangUpSmsSendRecord(");
-            strSql.Append("ExamineContent,ExamineUser,SendDate,SendTime,ReceiveNumber,MsgContent,MsgWordsCount,MsgCount,SendResult");
+            strSql.Append("ExamineContent,ExamineUser,SendDate,SendTime,ReceiveNumber,MsgContent,MsgWordsCount,MsgCount,SendResult,CallDirection");
             strSql.Append(") values (");
-			strSql.Append("@ExamineContent,@ExamineUser,@SendDate,@SendTime,@ReceiveNumber,@MsgContent,@MsgWordsCount,@MsgCount,@SendResult");
+			strSql.Append("@ExamineContent,@ExamineUser,@SendDate,@SendTime,@ReceiveNumber,@MsgContent,@MsgWordsCount,@MsgCount,@SendResult,@CallDirection");
             strSql.Append(") ");
 			SqlParameter[] parameters = {
 					new SqlParameter("@ExamineContent", SqlDbType.NVarChar,400),
@@ -96,7 +96,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@MsgContent", SqlDbType.NVarChar,400),
 					new SqlParameter("@MsgWordsCount", SqlDbType.Int,4),
 					new SqlParameter("@MsgCount", SqlDbType.Int,4),
-                    new SqlParameter("@SendResult", SqlDbType.Int,4)};
+                    new SqlParameter("@SendResult", SqlDbType.Int,4),
+                    new SqlParameter("@CallDirection", SqlDbType.VarChar,50)};
             parameters[0].Value = model.ExamineContent;
             parameters[1].Value = model.ExamineUser;
             parameters[2].Value = model.SendDate;
@@ -106,6 +107,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[6].Value = model.MsgWordsCount;
             parameters[7].Value = model.MsgCount;
             parameters[8].Value = model.SendResult;
+            parameters[9].Value = model.CallDirection;
             if (trans.ExecuteSQL(strSql.ToString(), parameters) != 0)
             {
                 return -1;
@@ -175,7 +177,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
 
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("select MsgID, ExamineContent, ExamineUser, SendDate, SendTime, ReceiveNumber, MsgContent, MsgWordsCount, MsgCount, SendResult  ");
+            strSql.Append("select MsgID, ExamineContent, ExamineUser, SendDate, SendTime, ReceiveNumber, MsgContent, MsgWordsCount, MsgCount, SendResult, CallDirection  ");
             strSql.Append("  from m_HangUpSmsSendRecord ");
             strSql.Append(" where MsgID=@MsgID");
             SqlParameter[] parameters = {
@@ -225,6 +227,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 if (dr["SendResult"] != null && dr["SendResult"].ToString() != "")
                 {
                     model.SendResult = int.Parse(dr["SendResult"].ToString());
+                }
+                if (dr["CallDirection"] != null && dr["CallDirection"].ToString() != "")
+                {
+                    model.CallDirection = dr["CallDirection"].ToString();
                 }
                 dr.Close();
                 return model;

@@ -374,7 +374,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             builder.Append(" from m_calldayrecord");
             if (condition.Trim() != "")
             {
-                builder.Append(" where " + condition + " AND CarryPassword !='' ");
+                builder.Append(" where (" + condition + ") AND CarryPassword !='' ");
             }
             else
             {

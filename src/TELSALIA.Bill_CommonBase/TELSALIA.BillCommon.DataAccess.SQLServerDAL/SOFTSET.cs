@@ -158,7 +158,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 			}
 			else
 			{
-				dr.Close();
+				if (dr != null)
+					dr.Close();
 				return null;
 			}
 		}

@@ -278,7 +278,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
             else
             {
-                dr.Close();
+                if (dr != null)
+                    dr.Close();
                 return null;
             }
         }

@@ -98,21 +98,23 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 
             StringBuilder strSql = new StringBuilder();
             strSql.Append("insert into m_smstemplate(");
-            strSql.Append("DepartmentName,DepartmentId,EmployeeId,EmployeeName,CallInMsg,CallOutMsg,SignName,MsgContent,MsgWordsNumber,MsgWordsCount");
+            strSql.Append("DepartmentName,DepartmentId,EmployeeId,EmployeeName,CallInMsg,CallOutMsg,SignName,MsgContent,MsgWordsNumber,MsgWordsCount,temeplateName,MsgSendType");
             strSql.Append(") values (");
-            strSql.Append("@DepartmentName,@DepartmentId,@EmployeeId,@EmployeeName,@CallInMsg,@CallOutMsg,@SignName,@MsgContent,@MsgWordsNumber,@MsgWordsCount");
+            strSql.Append("@DepartmentName,@DepartmentId,@EmployeeId,@EmployeeName,@CallInMsg,@CallOutMsg,@SignName,@MsgContent,@MsgWordsNumber,@MsgWordsCount,@temeplateName,@MsgSendType");
             strSql.Append(") ");
             SqlParameter[] parameters = {
 					new SqlParameter("@DepartmentName", SqlDbType.VarChar,500),
-					new SqlParameter("@DepartmentId", SqlDbType.Int,11),
-					new SqlParameter("@EmployeeId", SqlDbType.Int,11),
+					new SqlParameter("@DepartmentId", SqlDbType.VarChar,500),
+					new SqlParameter("@EmployeeId", SqlDbType.VarChar,500),
 					new SqlParameter("@EmployeeName", SqlDbType.VarChar,500),
 					new SqlParameter("@CallInMsg", SqlDbType.Int,11),
 					new SqlParameter("@CallOutMsg", SqlDbType.Int,11),
 					new SqlParameter("@SignName", SqlDbType.VarChar,150),
 					new SqlParameter("@MsgContent", SqlDbType.VarChar,500),
 					new SqlParameter("@MsgWordsNumber", SqlDbType.Int,11),
-					new SqlParameter("@MsgWordsCount", SqlDbType.Int,11)};
+					new SqlParameter("@MsgWordsCount", SqlDbType.Int,11),
+					new SqlParameter("@temeplateName", SqlDbType.VarChar,255),
+					new SqlParameter("@MsgSendType", SqlDbType.Int,11)};
             parameters[0].Value = model.DepartmentName;
             parameters[1].Value = model.DepartmentId;
             parameters[2].Value = model.EmployeeId;
@@ -123,6 +125,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[7].Value = model.MsgContent;
             parameters[8].Value = model.MsgWordsNumber;
             parameters[9].Value = model.MsgWordsCount;
+            parameters[10].Value = model.TemeplateName;
+            parameters[11].Value = model.MsgSendType;
             int result = trans.ExecuteSQL(strSql.ToString(), parameters);
             if (result == 0)
             {
@@ -219,13 +223,14 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" MsgContent = @MsgContent , ");
             strSql.Append(" MsgWordsNumber = @MsgWordsNumber , ");
             strSql.Append(" MsgWordsCount = @MsgWordsCount  ,");
-            strSql.Append(" temeplateName = @temeplateName  ");
+            strSql.Append(" temeplateName = @temeplateName , ");
+            strSql.Append(" MsgSendType = @MsgSendType  ");
             strSql.Append(" where temeplateId=@temeplateId ");
             SqlParameter[] parameters = {
 					new SqlParameter("@DepartmentName", SqlDbType.VarChar,500),
 					new SqlParameter("@temeplateId", SqlDbType.Int,11),
-					new SqlParameter("@DepartmentId", SqlDbType.Int,11),
-					new SqlParameter("@EmployeeId", SqlDbType.Int,11),
+					new SqlParameter("@DepartmentId", SqlDbType.VarChar,500),
+					new SqlParameter("@EmployeeId", SqlDbType.VarChar,500),
 					new SqlParameter("@EmployeeName", SqlDbType.VarChar,500),
 					new SqlParameter("@CallInMsg", SqlDbType.Int,11),
 					new SqlParameter("@CallOutMsg", SqlDbType.Int,11),
@@ -233,7 +238,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@MsgContent", SqlDbType.VarChar,500),
 					new SqlParameter("@MsgWordsNumber", SqlDbType.Int,11),
 					new SqlParameter("@MsgWordsCount", SqlDbType.Int,11),
-					new SqlParameter("@temeplateName", SqlDbType.VarChar,500)};
+					new SqlParameter("@temeplateName", SqlDbType.VarChar,500),
+					new SqlParameter("@MsgSendType", SqlDbType.Int,11)};
             parameters[0].Value = model.DepartmentName;
             parameters[1].Value = model.temeplateId;
             parameters[2].Value = model.DepartmentId;
@@ -246,6 +252,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[9].Value = model.MsgWordsNumber;
             parameters[10].Value = model.MsgWordsCount;
             parameters[11].Value = model.TemeplateName;
+            parameters[12].Value = model.MsgSendType;
 
             int result = trans.ExecuteSQL(strSql.ToString(), parameters);
             if (result == 0)

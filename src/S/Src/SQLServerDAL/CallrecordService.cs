@@ -250,6 +250,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 parameters[5].Value = 2;
             }
+            else
+            {
+                parameters[5].Value = 3;
+            }
             
             parameters[6].Value = CommValidate.ConvertEmptyOrNull(model.Area);
             parameters[7].Value = CommValidate.ConvertEmptyOrNull(model.AreaName);
@@ -605,8 +609,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                     }
 
                 }
+                dr.Close();
             }
-            dr.Close();
             return model;
 
         }

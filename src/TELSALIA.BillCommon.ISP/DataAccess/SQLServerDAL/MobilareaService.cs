@@ -183,7 +183,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" where ");
             strSql.Append(" HeadCode = @HeadCode  ");
             SqlParameter[] parameters = {
-					new SqlParameter("@HeadCode", SqlDbType.Int)			};
+					new SqlParameter("@HeadCode", SqlDbType.VarChar,50)			};
             parameters[0].Value = headCode;
 
             object objValue = SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), parameters);
@@ -273,7 +273,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append("  from d_mobilarea ");
             strSql.Append(" where headCode=@headCode");
             SqlParameter[] parameters = {
-					new SqlParameter("@headCode", SqlDbType.Int)			};
+					new SqlParameter("@headCode", SqlDbType.VarChar,50)			};
             parameters[0].Value = headCode;
 
             Mobilarea model = new Mobilarea();

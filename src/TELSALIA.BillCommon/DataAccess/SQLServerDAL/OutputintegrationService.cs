@@ -46,9 +46,9 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 			strReturn = string.Empty;
 			StringBuilder strSql=new StringBuilder();
 			strSql.Append("insert into d_outputintegration(");
-            strSql.Append("State,COMPort,COMBaudRate,COMParity,COMDataBits,COMStopBits,CallDirectionMark,CallTypeMark,CallDirectionPar,CallTypePar,OutputPath,SendCoding,IsStartFileOutput,IsStartUDP,IsStartCOM,FileName,OutputFormat,RecordRemoteIP,Port,OutputField,OutputString,Compart,OutputMode,SerialPortProtocol,InOutParameter,ExtensionGradeParameter,WineTubeWakeParameter,MiddleWareParameter,IsCheckInOut,IsWare,IsOutput,OutputType,IsFTMNB,MiddleRoomStateParameter,MiddleMNBParameter ");
+            strSql.Append("State,COMPort,COMBaudRate,COMParity,COMDataBits,COMStopBits,CallDirectionMark,CallTypeMark,CallDirectionPar,CallTypePar,OutputPath,SendCoding,IsStartFileOutput,IsStartUDP,IsStartCOM,FileName,OutputFormat,RecordRemoteIP,Port,OutputField,OutputString,Compart,OutputMode,SerialPortProtocol,InOutParameter,ExtensionGradeParameter,WineTubeWakeParameter,MiddleWareParameter,IsCheckInOut,IsWare,IsOutput,OutputType,IsFTMNB,MiddleRoomStateParameter,MiddleMNBParameter,ExchangeHousesParameter ");
 			strSql.Append(") values (");
-            strSql.Append("@State,@COMPort,@COMBaudRate,@COMParity,@COMDataBits,@COMStopBits,@CallDirectionMark,@CallTypeMark,@CallDirectionPar,@CallTypePar,@OutputPath,@SendCoding,@IsStartFileOutput,@IsStartUDP,@IsStartCOM,@FileName,@OutputFormat,@RecordRemoteIP,@Port,@OutputField,@OutputString,@Compart,@OutputMode,@SerialPortProtocol,@InOutParameter,@ExtensionGradeParameter,@WineTubeWakeParameter,@MiddleWareParameter,@IsCheckInOut,@IsWare,@IsOutput,@OutputType,@IsFTMNB,@MiddleRoomStateParameter,@MiddleMNBParameter ");
+            strSql.Append("@State,@COMPort,@COMBaudRate,@COMParity,@COMDataBits,@COMStopBits,@CallDirectionMark,@CallTypeMark,@CallDirectionPar,@CallTypePar,@OutputPath,@SendCoding,@IsStartFileOutput,@IsStartUDP,@IsStartCOM,@FileName,@OutputFormat,@RecordRemoteIP,@Port,@OutputField,@OutputString,@Compart,@OutputMode,@SerialPortProtocol,@InOutParameter,@ExtensionGradeParameter,@WineTubeWakeParameter,@MiddleWareParameter,@IsCheckInOut,@IsWare,@IsOutput,@OutputType,@IsFTMNB,@MiddleRoomStateParameter,@MiddleMNBParameter,@ExchangeHousesParameter ");
 			strSql.Append(") ");
             SqlParameter[] parameters = 
 					{					
@@ -86,7 +86,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@OutputType", SqlDbType.VarChar,10),
 					new SqlParameter("@IsFTMNB", SqlDbType.Int,11),
 					new SqlParameter("@MiddleRoomStateParameter", SqlDbType.Text),
-					new SqlParameter("@MiddleMNBParameter", SqlDbType.Text)
+					new SqlParameter("@MiddleMNBParameter", SqlDbType.Text),
+					new SqlParameter("@ExchangeHousesParameter", SqlDbType.Text)
 			};
 
             parameters[0].Value = CommValidate.ConvertEmptyOrNull(model.State);
@@ -124,6 +125,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[32].Value = CommValidate.ConvertEmptyOrNull(model.IsFTMNB);
             parameters[33].Value = CommValidate.ConvertEmptyOrNull(model.MiddleRoomStateParameter);
             parameters[34].Value = CommValidate.ConvertEmptyOrNull(model.MiddleMNBParameter);
+            parameters[35].Value = CommValidate.ConvertEmptyOrNull(model.ExchangeHousesParameter);
 
 	        int i = SqlExecuter.ExecuteSQL(CnString, strSql.ToString(), parameters);
             if (i != 0)
@@ -186,7 +188,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@COMStopBits", SqlDbType.VarChar,10),
 					new SqlParameter("@CallDirectionMark", SqlDbType.Int,11),
 					new SqlParameter("@CallTypeMark", SqlDbType.Int,11),
-					new SqlParameter("@CallDirectionPar", SqlDbType.VarChar,500),
+					new SqlParameter("@CallDirectionPar", SqlDbType.Text),
 					new SqlParameter("@CallTypePar", SqlDbType.VarChar,500),
 					new SqlParameter("@OutputPath", SqlDbType.VarChar,50),
 					new SqlParameter("@SendCoding", SqlDbType.VarChar,10),

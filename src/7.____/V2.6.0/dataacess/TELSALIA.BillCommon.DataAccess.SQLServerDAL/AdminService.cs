@@ -80,8 +80,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 }
                 foreach (string id in idList)
                 {
-                    strSql = string.Format("insert into d_AuthorityEmployee(AdminID,EmployeeID)values({0},{1})", AdminID, id);
-                    if (sqlTrans.ExecuteSQL(strSql) != 0)
+                    strSql = "insert into d_AuthorityEmployee(AdminID,EmployeeID)values(@AdminID,@EmployeeID)";
+                    if (sqlTrans.ExecuteSQL(strSql, new SqlParameter("@AdminID", SqlDbType.Int) { Value = AdminID }, new SqlParameter("@EmployeeID", SqlDbType.Int) { Value = id }) != 0)
                     {
                         sqlTrans.RollbackTrans();
                         blResult = false;
@@ -140,25 +140,37 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             bool blResult = true;
             strReturn = string.Empty;
             System.Collections.Generic.List<string> sqlLIST = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<SqlParameter> parameterLIST = new System.Collections.Generic.List<SqlParameter>();
+            string[] strAdminID = AdminIDList.Split(',');
+            string[] adminIDParameters = new string[strAdminID.Length];
+            for (int i = 0; i < strAdminID.Length; i++)
+            {
+                adminIDParameters[i] = "@AdminID" + i;
+                parameterLIST.Add(new SqlParameter(adminIDParameters[i], SqlDbType.Int) { Value = strAdminID[i] });
+            }
+            for (int i = 0; i < EmployeeIDList.Count; i++)
+            {
+                parameterLIST.Add(new SqlParameter("@EmployeeID" + i, SqlDbType.Int) { Value = EmployeeIDList[i] });
+            }
+            string adminIDIn = string.Join(",", adminIDParameters);
             string telephoneTrafficAuthority = (TelephoneTrafficAuthority ?? "").Replace("'", "''");
             if (FunctionAuthority == null)
             {
-                sqlLIST.Add(string.Format("update d_admin set TelephoneTrafficAuthority='{0}' where AdminID in({1})", telephoneTrafficAuthority, AdminIDList));
+                sqlLIST.Add(string.Format("update d_admin set TelephoneTrafficAuthority='{0}' where AdminID in({1})", telephoneTrafficAuthority, adminIDIn));
             }
             else
             {
-                sqlLIST.Add(string.Format("update d_admin set FunctionAuthority = '{0}' ,TelephoneTrafficAuthority='{1}' where AdminID in({2})", FunctionAuthority.Replace("'", "''"), telephoneTrafficAuthority, AdminIDList));
+                sqlLIST.Add(string.Format("update d_admin set FunctionAuthority = '{0}' ,TelephoneTrafficAuthority='{1}' where AdminID in({2})", FunctionAuthority.Replace("'", "''"), telephoneTrafficAuthority, adminIDIn));
             }           
-            sqlLIST.Add(string.Format("delete from d_AuthorityEmployee where AdminID in({0})", AdminIDList));
+            sqlLIST.Add(string.Format("delete from d_AuthorityEmployee where AdminID in({0})", adminIDIn));
 
-            string[] strAdminID = AdminIDList.Split(',');
             if (EmployeeIDList.Count > 0)
             {
                 for (int i = 0; i < strAdminID.Length; i++)
                 {
-                    foreach (string id in EmployeeIDList)
+                    for (int j = 0; j < EmployeeIDList.Count; j++)
                     {
-                        sqlLIST.Add(string.Format("insert into d_AuthorityEmployee(AdminID,EmployeeID)values({0},{1})", strAdminID[i].ToString(), id));
+                        sqlLIST.Add(string.Format("insert into d_AuthorityEmployee(AdminID,EmployeeID)values(@AdminID{0},@EmployeeID{1})", i, j));
                     }
                 }
             }
@@ -167,7 +179,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             tran.BeginTrans(CnString, IsolationLevel.Serializable);
             foreach (string sql in sqlLIST)
             {
-                if (tran.ExecuteSQL(sql) != 0)
+                if (tran.ExecuteSQL(sql, parameterLIST.ToArray()) != 0)
                 {
                     tran.RollbackTrans();
                     blResult = false;

@@ -150,7 +150,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select ItemKey ");
-            strSql.Append(" from s_AppConfig where ItemValue=@ItemValue or ItemKey='NetworkPBX%'");
+            strSql.Append(" from s_AppConfig where ItemValue=@ItemValue or ItemKey like 'NetworkPBX%'");
             SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@ItemValue", SqlDbType.VarChar,-1)};
             parameters[0].Value = strWhere ?? "";

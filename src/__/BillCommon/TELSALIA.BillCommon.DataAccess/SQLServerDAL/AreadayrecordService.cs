@@ -334,7 +334,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append("select 0 as rownum,max(AreaDayRecordID) as AreaDayRecordID,AREA, AreaName, sum(CallCharge) as CallCharge, sum(CallCount) as CallCount,sum(CallDuration) as CallDuration,'' as CallDurationFormat FROM m_areadayrecord");
             if (condition.Trim() != "")
             {
-                strSql.Append(" where " + condition+ " AND area!='未知'");
+                strSql.Append(" where (" + condition+ ") AND area!='未知'");
             }
             else
             {
