@@ -6,7 +6,6 @@ using Database;
 using System.Data.SqlClient;
 using TELSALIA.BillCommon.BusinessLogic.Common;
 using TELSALIA.BillCommon.Models.DataModel;
-using System.Data.OleDb;
 
 namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 {
