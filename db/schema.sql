@@ -1,6 +1,6 @@
 -- BillCommon: SQL Server schema of the tables that the data-access services read and write.
 
--- Administration and organisation (G1) begin
+-- Administration and organisation
 CREATE TABLE d_usingpbx (
     UsingPbxID int IDENTITY(1,1) PRIMARY KEY,
     Brand varchar(50),
@@ -168,9 +168,8 @@ CREATE TABLE d_backupnote (
     BackupResult int,
     BackupUser varchar(50)
 );
--- Administration and organisation (G1) end
 
--- Call records, recordings and call statistics (G2) begin
+-- Call records, recordings and call statistics
 CREATE TABLE d_CallRecord (
     CallRecordID int IDENTITY(1,1) PRIMARY KEY,
     CallDuration varchar(20),
@@ -447,9 +446,8 @@ CREATE TABLE d_recordintegration (
     CallDateField varchar(50),
     StartTimeField varchar(50)
 );
--- Call records, recordings and call statistics (G2) end
 
--- Charging rules, operators, areas and trunks (G3) begin
+-- Charging rules, operators, areas and trunks
 CREATE TABLE d_chargescheme (
     ChargeSchemeID int IDENTITY(1,1) PRIMARY KEY,
     AfterRate decimal(18,4),
@@ -580,9 +578,8 @@ CREATE TABLE d_rechargelog (
     RechargeUser varchar(50),
     ReservedFile varchar(50)
 );
--- Charging rules, operators, areas and trunks (G3) end
 
--- Bills, output and messages (G4) begin
+-- Bills, output and messages
 CREATE TABLE d_billinfo (
     BillType int PRIMARY KEY,
     IsStart int,
@@ -752,9 +749,8 @@ CREATE TABLE d_Voicemail (
     ReservedFile varchar(500),
     ListenStatus varchar(50)
 );
--- Bills, output and messages (G4) end
 
--- Warnings and word lists (G5) begin
+-- Warnings and word lists
 CREATE TABLE d_warninginfo (
     WarningType int,
     IsStart int,
@@ -938,9 +934,8 @@ CREATE TABLE HotWordsSet (
     HWMatchingName varchar(50),
     HWReplaceName varchar(50)
 );
--- Warnings and word lists (G5) end
 
--- PBX, resources and wake-up calls (G6) begin
+-- PBX, resources and wake-up calls
 CREATE TABLE d_defaultpbx (
     DefaultPbxID int IDENTITY(1,1) PRIMARY KEY,
     Brand varchar(50),
@@ -1059,4 +1054,3 @@ CREATE TABLE d_WakeCacheRecord (
     WakeState int,
     ReservedFile varchar(50)
 );
--- PBX, resources and wake-up calls (G6) end
