@@ -175,7 +175,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.Append(" WakeResult = '成功'  ");
             strSql.AppendFormat(" where {0} ", strWhere);
 
-            int intResult = SqlExecuter.ExecuteSQL(CnString, strSql.ToString(), (SqlParameter[])null);
+            int intResult = SqlExecuter.ExecuteSQL(CnString, strSql.ToString(), null);
 
             if (intResult != 0)
             {
@@ -231,7 +231,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" ORDER BY ");
                 strSql.Append(orderField);
             }
-            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
         /// <summary>
@@ -349,7 +349,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             string labelSQL = "select count(WakeRecordID) from d_WakeRecord " + where;
 
 
-            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, labelSQL, (SqlParameter[])null));
+            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, labelSQL, null));
         }
 
         #endregion
