@@ -322,16 +322,16 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             int start = (PageIndex - 1) * PageSize + 1;
             int end = PageIndex * PageSize;
 
-            string whereA = "";
+            string where = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                whereA = " where " + Where;
+                where = " where " + Where;
             }
 
-            string selectT = string.Format("select * from (select ROW_NUMBER() over(order by WakeRecordID desc) as rows,* from d_WakeRecord {0}) as t where t.rows>={1} and t.rows<={2}", whereA, start, end);
-            SqlRecordset pageRds = new SqlRecordset();
-            pageRds.Open(selectT, CnString);
-            return pageRds.DataTable;
+            string strSql = string.Format("select * from (select ROW_NUMBER() over(order by WakeRecordID desc) as rows,* from d_WakeRecord {0}) as t where t.rows>={1} and t.rows<={2}", where, start, end);
+            SqlRecordset rds = new SqlRecordset();
+            rds.Open(strSql, CnString);
+            return rds.DataTable;
         }
 
         /// <summary>
@@ -346,10 +346,10 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 where = " Where " + Where;
             }
-            string labelSQL = "select count(WakeRecordID) from d_WakeRecord " + where;
+            string strSql = "select count(WakeRecordID) from d_WakeRecord " + where;
 
 
-            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, labelSQL, null));
+            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, strSql, null));
         }
 
         #endregion
