@@ -241,7 +241,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 			parameters[0].Value = UsingPbxID;
 
 			TELSALIA.BillCommon.Models.DataModel.Usingpbx model=new TELSALIA.BillCommon.Models.DataModel.Usingpbx();
-			SqlDataReader dataReader=(SqlDataReader)Database.SqlDatabase.GetDataReader(strSql.ToString(),CnString,parameters);
+			SqlDataReader dataReader=Database.SqlDatabase.GetDataReader(strSql.ToString(),CnString,parameters);
 			if(dataReader.Read())
 			{
 				
