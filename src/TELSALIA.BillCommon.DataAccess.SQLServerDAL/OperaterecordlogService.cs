@@ -212,7 +212,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(condition);
             }
 
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
         public object GetObject(string filedName, string condition, string orderField)
         {
@@ -230,7 +230,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(orderField);
             }
 
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
             string _sql = "select count(OperateRecordID) from d_OperateRecordlog " + where1;
 
-            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, _sql, (SqlParameter[])null));
+            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, _sql, null));
         }
 
         public int UpdateContent(string Set,string Where)
