@@ -331,12 +331,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             int start = (PageIndex - 1) * PageSize + 1;
             int end = PageIndex * PageSize;
 
-            string where1 = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                where1 = " where " + Where;
+                strWhere = " where " + Where;
             }
-            string sql = string.Format("select * from (select ROW_NUMBER() over(order by OperateRecordID desc) as rows,* from d_OperateRecordlog {0}) as t where t.rows>={1} and t.rows<={2}", where1, start, end);
+            string sql = string.Format("select * from (select ROW_NUMBER() over(order by OperateRecordID desc) as rows,* from d_OperateRecordlog {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, start, end);
 
             SqlRecordset rst = new SqlRecordset();
             rst.Open(sql, CnString);
@@ -344,24 +344,24 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         }
         public int SelectCount(string Where)
         {
-            string where1 = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                where1 = " Where " + Where;
+                strWhere = " Where " + Where;
             }
-            string _sql = "select count(OperateRecordID) from d_OperateRecordlog " + where1;
+            string sql = "select count(OperateRecordID) from d_OperateRecordlog " + strWhere;
 
-            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, _sql, null));
+            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, sql, null));
         }
 
         public int UpdateContent(string Set,string Where)
         {
-            string where1 = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                where1 = " Where " + Where;
+                strWhere = " Where " + Where;
             }
-            string sql = "update d_OperateRecordlog set " + Set + " " + where1;
+            string sql = "update d_OperateRecordlog set " + Set + " " + strWhere;
             int _cnt = SqlExecuter.ExecuteSQL(CnString, sql);
 
             return _cnt;
