@@ -362,9 +362,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strWhere = " Where " + Where;
             }
             string sql = "update d_OperateRecordlog set " + Set + " " + strWhere;
-            int _cnt = SqlExecuter.ExecuteSQL(CnString, sql);
-
-            return _cnt;
+            return SqlExecuter.ExecuteSQL(CnString, sql);
         }
         #endregion  BasicMethod
     }
