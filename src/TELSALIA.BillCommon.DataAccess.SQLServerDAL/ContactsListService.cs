@@ -201,8 +201,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             System.Data.SqlClient.SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@NewReservedFile", SqlDbType.VarChar,50),
 					new System.Data.SqlClient.SqlParameter("@OldReservedFile", SqlDbType.VarChar,50)};
-            parameters[0].Value = (object)NewReservedFile ?? string.Empty;
-            parameters[1].Value = (object)OldReservedFile ?? string.Empty;
+            parameters[0].Value = NewReservedFile ?? string.Empty;
+            parameters[1].Value = OldReservedFile ?? string.Empty;
 
             int result = Database.SqlExecuter.ExecuteSQL(CnString, strSql.ToString(), parameters);
             if (result != 0)
@@ -220,7 +220,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             strSql.AppendFormat(" where ID in ({0}) ", ids);
             System.Data.SqlClient.SqlParameter[] parameters = {
 					new System.Data.SqlClient.SqlParameter("@ReservedFile", SqlDbType.VarChar,50)};
-            parameters[0].Value = (object)ReservedFile ?? string.Empty;
+            parameters[0].Value = ReservedFile ?? string.Empty;
             int result = Database.SqlExecuter.ExecuteSQL(CnString, strSql.ToString(), parameters);
             if (result != 0)
             {
