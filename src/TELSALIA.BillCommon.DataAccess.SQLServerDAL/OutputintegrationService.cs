@@ -346,7 +346,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(condition);
             }
         
-            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
         /// <summary>
         /// 得到一个对象实体
@@ -368,7 +368,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" ORDER BY ");
                 strSql.Append(orderField);
             }
-            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }  
 		#endregion  BasicMethod
 		#region  ExtensionMethod
