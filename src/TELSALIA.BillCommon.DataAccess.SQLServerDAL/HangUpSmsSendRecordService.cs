@@ -301,8 +301,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@ID", SqlDbType.Int,4)};
             parameters[0].Value = (object)Content ?? DBNull.Value;
             parameters[1].Value = ID;
-            int rowsAffected = SqlExecuter.ExecuteSQL(CnString, strSql, parameters);
-            return rowsAffected;
+            return SqlExecuter.ExecuteSQL(CnString, strSql, parameters);
         }
     }
 }
