@@ -210,7 +210,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" where ");
                 strSql.Append(condition);
             }
-            return Database.SqlExecuter.ExecuteScalar(CnString,strSql.ToString(),(SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString,strSql.ToString(),null);
         }
 
         /// <summary>
@@ -230,7 +230,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" ORDER BY ");
                 strSql.Append(orderField);
             }
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
         /// <summary>

@@ -168,7 +168,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" where ");
                 strSql.Append(condition);
             }
-            return Database.SqlExecuter.ExecuteScalar(CnString,strSql.ToString(),(SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString,strSql.ToString(),null);
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" ORDER BY ");
                 strSql.Append(orderField);
             }
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
         /// <summary>
