@@ -118,12 +118,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
             int stratIndex = (PageIndex - 1) * PageSize + 1;
             int endIndex = PageIndex * PageSize;
-            string webuyingWhere = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                webuyingWhere = " where " + Where + "";
+                strWhere = " where " + Where + "";
             }
-            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by id desc) as rows,* from HotWordsSet {0}) as t where t.rows>={1} and t.rows<={2}", webuyingWhere, stratIndex, endIndex);
+            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by id desc) as rows,* from HotWordsSet {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, stratIndex, endIndex);
             Database.SqlRecordset rs = new Database.SqlRecordset();
             rs.Open(strSql, this.CnString);
             return rs.DataTable;
@@ -135,12 +135,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// <returns></returns>
         public int SelectCount(string Where)
         {            
-            string webuyingWhere = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                webuyingWhere = " Where " + Where + "";
+                strWhere = " Where " + Where + "";
             }
-            string strSql = "select count(id) from HotWordsSet " + webuyingWhere;
+            string strSql = "select count(id) from HotWordsSet " + strWhere;
             return Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(this.CnString, strSql, null));
         }
 
