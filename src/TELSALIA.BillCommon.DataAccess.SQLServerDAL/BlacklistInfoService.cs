@@ -127,13 +127,13 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 
             int startIndex = (PageIndex - 1) * PageSize + 1;
             int endIndex = PageIndex * PageSize;
-            string w = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                w = " where " + Where;
+                strWhere = " where " + Where;
             }
             string sql = string.Format("select * from (select ROW_NUMBER() over(order by BlacklistInfoID desc) as rows,* from d_BlacklistInfo {0}) as t where t.rows>={1} and t.rows<={2}",
-            w, startIndex, endIndex);
+            strWhere, startIndex, endIndex);
             Database.SqlRecordset ssRst = new Database.SqlRecordset();
             ssRst.Open(sql, CnString);
             return ssRst.DataTable;
@@ -145,12 +145,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// </summary>
         public int SelectCount(string Where)
         {
-            string w = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                w = " Where " + Where;
+                strWhere = " Where " + Where;
             }
-            string sql = "select count(BlacklistInfoID) from d_BlacklistInfo " + w;
+            string sql = "select count(BlacklistInfoID) from d_BlacklistInfo " + strWhere;
             return Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(CnString, sql));
         }
         #endregion
