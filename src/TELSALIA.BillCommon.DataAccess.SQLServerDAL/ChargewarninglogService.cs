@@ -443,8 +443,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 wherestr = " Where " + Where;
             }
             string sql = "update d_chargewarninglog set " + Set + " " + wherestr;
-            int res = Database.SqlExecuter.ExecuteSQL(CnString, sql);
-            return res;
+            return Database.SqlExecuter.ExecuteSQL(CnString, sql);
         }
     }
 }

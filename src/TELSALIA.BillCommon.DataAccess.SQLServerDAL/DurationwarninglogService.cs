@@ -516,8 +516,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 StrWhere = " Where " + Where;
             }
             string strSqlCount = "select count(DurationWarningLogID) from d_durationwarninglog " + StrWhere;
-            int RowsTotal = Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, strSqlCount, null));
-            return RowsTotal;
+            return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, strSqlCount, null));
         }
 
         #endregion
@@ -530,9 +529,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             {
                 StrWhere = " Where " + Where;
             }
-            string strSqlCount = "update d_durationwarninglog set "+Set+" "+StrWhere;
-            int RowsTotal = SqlExecuter.ExecuteSQL(CnString, strSqlCount);
-            return RowsTotal;
+            string strSql = "update d_durationwarninglog set "+Set+" "+StrWhere;
+            return SqlExecuter.ExecuteSQL(CnString, strSql);
         }
         #endregion
 	}

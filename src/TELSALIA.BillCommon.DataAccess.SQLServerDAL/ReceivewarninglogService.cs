@@ -379,8 +379,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 wheresql = " Where " + Where;
             }
             string Sql = "update d_receivewarninglog set " + Set + " " + wheresql;
-            int res = Database.SqlExecuter.ExecuteSQL(CnString, Sql);
-            return res;
+            return Database.SqlExecuter.ExecuteSQL(CnString, Sql);
         }
         #endregion  BasicMethod
     }
