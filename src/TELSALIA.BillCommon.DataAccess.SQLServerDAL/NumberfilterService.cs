@@ -305,14 +305,14 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
             int StartRow = (PageIndex - 1) * PageSize + 1;
             int EndRow = PageIndex * PageSize;
-            string where1 = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                where1 = " where " + Where;
+                strWhere = " where " + Where;
             }
 
             // 注意排序不能为空!!!
-            string strSelect = string.Format("select * from (select ROW_NUMBER() over(order by NumberFilterID) as rows,* from d_numberfilter {0}) as t where t.rows>={1} and t.rows<={2}", where1, StartRow, EndRow);
+            string strSelect = string.Format("select * from (select ROW_NUMBER() over(order by NumberFilterID) as rows,* from d_numberfilter {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, StartRow, EndRow);
 
 
             SqlRecordset rs = new SqlRecordset();
@@ -326,12 +326,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// </summary>
         public int SelectCount(string Where)
         {
-            string where1 = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                where1 = " Where " + Where;
+                strWhere = " Where " + Where;
             }
-            string strCount = "select count(NumberFilterID) from d_numberfilter " + where1;
+            string strCount = "select count(NumberFilterID) from d_numberfilter " + strWhere;
             return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, strCount, null));
         }
         #endregion
