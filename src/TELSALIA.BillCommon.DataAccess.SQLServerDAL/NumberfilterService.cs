@@ -193,8 +193,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(orderField);
             }
 
-            object objValue = SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
-            return objValue;
+            return SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
         /// <summary>

@@ -357,8 +357,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" where ");
                 strSql.Append(condition);
             }
-            SqlParameter[] parameters = null;
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, strSql.ToString(), parameters);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, strSql.ToString(), null);
         }
         public object GetObject(string filedName, string condition, string orderField)
         {
@@ -374,8 +373,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(" ORDER BY ");
                 strSql.Append(orderField);
             }
-            SqlParameter[] parameters = null;
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, strSql.ToString(), parameters);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, strSql.ToString(), null);
         }
 		#endregion  BasicMethod
 	}
