@@ -183,7 +183,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(condition);
             }
 
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
         public object GetObject(string filedName, string condition, string orderField)
         {
@@ -201,7 +201,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 strSql.Append(orderField);
             }
 
-            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(CnString, strSql.ToString(), null);
         }
 
 		/// <summary>
