@@ -229,12 +229,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         }
         public int SelectCount(string Where)
         {
-            string sql = "";
+            string whereClause = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                sql = " Where " + Where;
+                whereClause = " Where " + Where;
             }
-            string countSql = "select count(BillFilterID) from d_BillFilter " + sql;
+            string countSql = "select count(BillFilterID) from d_BillFilter " + whereClause;
             return Convert.ToInt32(SqlExecuter.ExecuteScalar(CnString, countSql));
         }
 		#endregion  成员方法
