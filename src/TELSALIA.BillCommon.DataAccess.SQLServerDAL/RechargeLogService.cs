@@ -81,7 +81,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 			strSql.AppendFormat(" where RechargeLogID={0} ",RechargeLogID);
 			SqlParameter[] parameters = {
 					new SqlParameter("@ReservedFile", SqlDbType.VarChar,50)};
-			parameters[0].Value = (object)ReservedFile ?? string.Empty;
+			parameters[0].Value = ReservedFile ?? string.Empty;
 			int result = SqlExecuter.ExecuteSQL(CnString,strSql.ToString(),parameters);
 			if(result!=0)
 			{
