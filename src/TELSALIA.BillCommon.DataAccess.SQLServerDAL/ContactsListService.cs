@@ -400,14 +400,14 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// </summary>
         public DataTable PageSelect(int PageIndex, int PageSize, string Where)
         {
-            int stratIndex = (PageIndex - 1) * PageSize + 1;
+            int startIndex = (PageIndex - 1) * PageSize + 1;
             int endIndex = PageIndex * PageSize;
-            string webuyingWhere = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                webuyingWhere = " where " + Where + "";
+                strWhere = " where " + Where + "";
             }
-            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by OrderByTop desc,ID desc) as rows,* from d_ContactsList {0}) as t where t.rows>={1} and t.rows<={2}", webuyingWhere, stratIndex, endIndex);
+            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by OrderByTop desc,ID desc) as rows,* from d_ContactsList {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, startIndex, endIndex);
             Database.SqlRecordset rs = new Database.SqlRecordset();
             rs.Open(strSql, this.CnString);
             return rs.DataTable;
@@ -419,12 +419,12 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// <returns></returns>
         public int SelectCount(string Where)
         {            
-            string webuyingWhere = "";
+            string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
-                webuyingWhere = " Where " + Where + "";
+                strWhere = " Where " + Where + "";
             }
-            string strSql = "select count(ID) from d_ContactsList " + webuyingWhere;
+            string strSql = "select count(ID) from d_ContactsList " + strWhere;
             return Convert.ToInt32(Database.SqlExecuter.ExecuteScalar(this.CnString, strSql, null));
         }
 

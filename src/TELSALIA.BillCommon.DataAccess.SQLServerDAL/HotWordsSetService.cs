@@ -116,14 +116,14 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         /// </summary>
         public DataTable PageSelect(int PageIndex, int PageSize, string Where)
         {
-            int stratIndex = (PageIndex - 1) * PageSize + 1;
+            int startIndex = (PageIndex - 1) * PageSize + 1;
             int endIndex = PageIndex * PageSize;
             string strWhere = "";
             if (!string.IsNullOrEmpty(Where))
             {
                 strWhere = " where " + Where + "";
             }
-            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by id desc) as rows,* from HotWordsSet {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, stratIndex, endIndex);
+            string strSql =string.Format("select * from (select ROW_NUMBER() over(order by id desc) as rows,* from HotWordsSet {0}) as t where t.rows>={1} and t.rows<={2}", strWhere, startIndex, endIndex);
             Database.SqlRecordset rs = new Database.SqlRecordset();
             rs.Open(strSql, this.CnString);
             return rs.DataTable;
