@@ -306,8 +306,8 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@ExtensionNum", SqlDbType.VarChar,50),
 					new SqlParameter("@EmployeeName", SqlDbType.VarChar,50),
 					new SqlParameter("@DepartmentName", SqlDbType.VarChar,50)};
-            parameters[0].Value = (object)employee.ExtensionNum ?? string.Empty;
-            parameters[1].Value = (object)employee.EmployeeName ?? string.Empty;
+            parameters[0].Value = employee.ExtensionNum ?? string.Empty;
+            parameters[1].Value = employee.EmployeeName ?? string.Empty;
             parameters[2].Value = DepartmentName ?? string.Empty;
             int rows = Database.SqlExecuter.ExecuteSQL(this.CnString, strSql.ToString(), parameters);
 
@@ -825,9 +825,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
             string strsql = "update d_CallRecord set " + Set + " " + where;
 
-            int result = Database.SqlExecuter.ExecuteSQL(CnString, strsql);
-
-            return result;
+            return Database.SqlExecuter.ExecuteSQL(CnString, strsql);
         }
         #endregion
     }
