@@ -532,16 +532,16 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public DataTable GetDepartmentSingleCallLongDataTable(string condition)
         {
             //传入查询参数
-            string condition2 = "";
+            string str = "";
             if (condition.Trim() != "")
             {
-                condition2 = " AND " + condition;
+                str = " AND " + condition;
             }
 
             StringBuilder builder = new StringBuilder();
             builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
             builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
-            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", condition2);
+            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
             return recordset.DataTable;
@@ -737,16 +737,16 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public DataTable GetEmployeeSingleCallLongDataTable(string condition)
         {
             //传入查询参数
-            string condition2 = "";
+            string str = "";
             if (condition.Trim() != "")
             {
-                condition2 = " AND " + condition;
+                str = " AND " + condition;
             }
 
             StringBuilder builder = new StringBuilder();
             builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,max(CallDayRecordID) as CallDayRecordID,EmployeeID,max(ExtensionNum) as ExtensionNum,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
             builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
-            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", condition2);
+            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
             return recordset.DataTable;
@@ -815,7 +815,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 builder.Append(" where ");
                 builder.Append(condition);
             }
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), null);
         }
 
         public object GetObject(string filedName, string condition, string orderField)
@@ -832,7 +832,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 builder.Append(" ORDER BY ");
                 builder.Append(orderField);
             }
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), null);
         }
 
         public int Update(Calldayrecord model, out string strReturn)
