@@ -191,9 +191,9 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 id = " and " + id;
             }
 
-            string strId = string.Format("delete from d_RemotelyStorage where 1=1 {0}", id);
+            string strSql = string.Format("delete from d_RemotelyStorage where 1=1 {0}", id);
 
-            int ret = SqlExecuter.ExecuteSQL(CnString, strId);
+            int ret = SqlExecuter.ExecuteSQL(CnString, strSql);
             if (ret != 0)
             {
                 strReturn = SqlExecuter.LastException.Message;
