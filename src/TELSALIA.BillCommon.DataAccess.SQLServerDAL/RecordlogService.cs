@@ -284,8 +284,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             if (ID == "update") //批量更新录音的文本类型
             {
                 string sqlUpdate = string.Format("update d_RecordLog set RecordText='1&&' where RecordText='1' or RecordText='空'", RecordText, ID);
-                Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, null);
-                return res;
+                return Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, null);
             }
             else if (ID == "RepeatUpdate") ///修改录音冲突
             {
@@ -297,8 +296,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@OldCallRecordID", SqlDbType.VarChar,100)};
                     parameters[0].Value = RecordText.Split(',')[1];
                     parameters[1].Value = RecordText.Split(',')[0];
-                    Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
-                    return res;
+                    return Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
                 }
                 else
                 {
@@ -313,8 +311,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 					new SqlParameter("@RecordLogID", SqlDbType.VarChar,100)};
                 parameters[0].Value = (object)RecordText ?? DBNull.Value;
                 parameters[1].Value = (object)ID ?? DBNull.Value;
-                Int32 res = Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
-                return res;
+                return Database.SqlExecuter.ExecuteSQL(CnString, sqlUpdate, parameters);
             }
         }
         #endregion  BasicMethod
