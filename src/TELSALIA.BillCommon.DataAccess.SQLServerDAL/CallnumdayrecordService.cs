@@ -323,7 +323,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         {
             string strSql = string.Format("select '' as ROWNUM,EmployeeID,EmployeeName,DepartmentName,sum(CallOutCount) as CallOutCount,sum(CallOutDuration) as CallOutDuration,sum(CallOutCharge) as CallOutCharge,sum(CallInMissedCount) as CallInMissedCount,sum(CallInPickedUpCount) as CallInPickedUpCount,sum(CallInPickedUpDuration) as CallInPickedUpDuration  FROM m_CallInOutRecord {0} Group by EmployeeID,DepartmentID,EmployeeName,DepartmentName", condition);
             SqlRecordset rs = new SqlRecordset();
-            rs.Open(strSql.ToString(), CnString);
+            rs.Open(strSql, CnString);
             return rs.DataTable;
         }
         /// <summary>
@@ -336,7 +336,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
 
             string strSql = string.Format("select '' as ROWNUM,EmployeeID,EmployeeName,'' as ExtensionNum,DepartmentName,'' as Email,'' as CallNumber,'' as CarryPassword,sum(CallOutCount) as CallOutCount,sum(CallOutDuration) as CallOutDuration,sum(CallOutCharge) as CallOutCharge,sum(CallInMissedCount) as CallInMissedCount,sum(CallInPickedUpCount) as CallInPickedUpCount,sum(CallInPickedUpDuration) as CallInPickedUpDuration  FROM m_CallInOutRecord {0} Group by EmployeeID,DepartmentID,EmployeeName,DepartmentName", condition);
             SqlRecordset rs = new SqlRecordset();
-            rs.Open(strSql.ToString(), CnString);
+            rs.Open(strSql, CnString);
             return rs.DataTable;
         }
         public DataTable GetDataTableInOut(string condition)

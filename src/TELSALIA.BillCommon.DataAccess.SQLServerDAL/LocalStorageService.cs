@@ -77,7 +77,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 where = " and " + where;
             }
             string sql = "select * from d_LocalStorage where 1=1 " + where;
-            oRecordset.Open(sql.ToString(), CnString);
+            oRecordset.Open(sql, CnString);
             return oRecordset.DataTable;
         }
         /// <summary>修改本地存储设置

@@ -171,7 +171,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             }
 
             string strSql = "select * from d_RemotelyStorage where 1=1 " + where;
-            rd.Open(strSql.ToString(), CnString);
+            rd.Open(strSql, CnString);
             return rd.DataTable;
 
         }
