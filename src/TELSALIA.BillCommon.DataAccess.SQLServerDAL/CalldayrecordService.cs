@@ -55,62 +55,62 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[13].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceDuration);
             parameters[14].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetDuration);
             parameters[15].Value = CommValidate.ConvertEmptyOrNull(model.OtherDuration);
-            parameters[0x10].Value = CommValidate.ConvertEmptyOrNull(model.InsideDuration);
-            parameters[0x11].Value = CommValidate.ConvertEmptyOrNull(model.TotalDuration);
-            parameters[0x12].Value = CommValidate.ConvertEmptyOrNull(model.LocalCharge);
-            parameters[0x13].Value = CommValidate.ConvertEmptyOrNull(model.InternalCharge);
+            parameters[16].Value = CommValidate.ConvertEmptyOrNull(model.InsideDuration);
+            parameters[17].Value = CommValidate.ConvertEmptyOrNull(model.TotalDuration);
+            parameters[18].Value = CommValidate.ConvertEmptyOrNull(model.LocalCharge);
+            parameters[19].Value = CommValidate.ConvertEmptyOrNull(model.InternalCharge);
             parameters[20].Value = CommValidate.ConvertEmptyOrNull(model.HMTCharge);
-            parameters[0x15].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeID);
-            parameters[0x16].Value = CommValidate.ConvertEmptyOrNull(model.InternationalCharge);
-            parameters[0x17].Value = CommValidate.ConvertEmptyOrNull(model.IPCharge);
-            parameters[0x18].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceCharge);
-            parameters[0x19].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetCharge);
-            parameters[0x1a].Value = CommValidate.ConvertEmptyOrNull(model.OtherCharge);
-            parameters[0x1b].Value = CommValidate.ConvertEmptyOrNull(model.InsideCharge);
-            parameters[0x1c].Value = CommValidate.ConvertEmptyOrNull(model.TotalCharge);
-            parameters[0x1d].Value = CommValidate.ConvertEmptyOrNull(model.RecordDate);
+            parameters[21].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeID);
+            parameters[22].Value = CommValidate.ConvertEmptyOrNull(model.InternationalCharge);
+            parameters[23].Value = CommValidate.ConvertEmptyOrNull(model.IPCharge);
+            parameters[24].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceCharge);
+            parameters[25].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetCharge);
+            parameters[26].Value = CommValidate.ConvertEmptyOrNull(model.OtherCharge);
+            parameters[27].Value = CommValidate.ConvertEmptyOrNull(model.InsideCharge);
+            parameters[28].Value = CommValidate.ConvertEmptyOrNull(model.TotalCharge);
+            parameters[29].Value = CommValidate.ConvertEmptyOrNull(model.RecordDate);
             parameters[30].Value = CommValidate.ConvertEmptyOrNull(model.RecordYear);
-            parameters[0x1f].Value = CommValidate.ConvertEmptyOrNull(model.RecordMonth);
-            parameters[0x20].Value = CommValidate.ConvertEmptyOrNull(model.ExtensionNum);
-            parameters[0x21].Value = CommValidate.ConvertEmptyOrNull(model.One);
-            parameters[0x22].Value = CommValidate.ConvertEmptyOrNull(model.Two);
-            parameters[0x23].Value = CommValidate.ConvertEmptyOrNull(model.Three);
-            parameters[0x24].Value = CommValidate.ConvertEmptyOrNull(model.Four);
-            parameters[0x25].Value = CommValidate.ConvertEmptyOrNull(model.Five);
-            parameters[0x26].Value = CommValidate.ConvertEmptyOrNull(model.Six);
-            parameters[0x27].Value = CommValidate.ConvertEmptyOrNull(model.Seven);
+            parameters[31].Value = CommValidate.ConvertEmptyOrNull(model.RecordMonth);
+            parameters[32].Value = CommValidate.ConvertEmptyOrNull(model.ExtensionNum);
+            parameters[33].Value = CommValidate.ConvertEmptyOrNull(model.One);
+            parameters[34].Value = CommValidate.ConvertEmptyOrNull(model.Two);
+            parameters[35].Value = CommValidate.ConvertEmptyOrNull(model.Three);
+            parameters[36].Value = CommValidate.ConvertEmptyOrNull(model.Four);
+            parameters[37].Value = CommValidate.ConvertEmptyOrNull(model.Five);
+            parameters[38].Value = CommValidate.ConvertEmptyOrNull(model.Six);
+            parameters[39].Value = CommValidate.ConvertEmptyOrNull(model.Seven);
             parameters[40].Value = CommValidate.ConvertEmptyOrNull(model.Eight);
-            parameters[0x29].Value = CommValidate.ConvertEmptyOrNull(model.Nine);
-            parameters[0x2a].Value = CommValidate.ConvertEmptyOrNull(model.Ten);
-            parameters[0x2b].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeName);
-            parameters[0x2c].Value = CommValidate.ConvertEmptyOrNull(model.Eleven);
-            parameters[0x2d].Value = CommValidate.ConvertEmptyOrNull(model.Twelve);
-            parameters[0x2e].Value = CommValidate.ConvertEmptyOrNull(model.Thirteen);
-            parameters[0x2f].Value = CommValidate.ConvertEmptyOrNull(model.Fourteen);
-            parameters[0x30].Value = CommValidate.ConvertEmptyOrNull(model.Fifteen);
-            parameters[0x31].Value = CommValidate.ConvertEmptyOrNull(model.Sixteen);
+            parameters[41].Value = CommValidate.ConvertEmptyOrNull(model.Nine);
+            parameters[42].Value = CommValidate.ConvertEmptyOrNull(model.Ten);
+            parameters[43].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeName);
+            parameters[44].Value = CommValidate.ConvertEmptyOrNull(model.Eleven);
+            parameters[45].Value = CommValidate.ConvertEmptyOrNull(model.Twelve);
+            parameters[46].Value = CommValidate.ConvertEmptyOrNull(model.Thirteen);
+            parameters[47].Value = CommValidate.ConvertEmptyOrNull(model.Fourteen);
+            parameters[48].Value = CommValidate.ConvertEmptyOrNull(model.Fifteen);
+            parameters[49].Value = CommValidate.ConvertEmptyOrNull(model.Sixteen);
             parameters[50].Value = CommValidate.ConvertEmptyOrNull(model.Seventeen);
-            parameters[0x33].Value = CommValidate.ConvertEmptyOrNull(model.Eighteen);
-            parameters[0x34].Value = CommValidate.ConvertEmptyOrNull(model.Nineteen);
-            parameters[0x35].Value = CommValidate.ConvertEmptyOrNull(model.Twenty);
-            parameters[0x36].Value = CommValidate.ConvertEmptyOrNull(model.DepartmentName);
-            parameters[0x37].Value = CommValidate.ConvertEmptyOrNull(model.TwentyOne);
-            parameters[0x38].Value = CommValidate.ConvertEmptyOrNull(model.TwentyTwo);
-            parameters[0x39].Value = CommValidate.ConvertEmptyOrNull(model.TwentyThree);
-            parameters[0x3a].Value = CommValidate.ConvertEmptyOrNull(model.TwentyFour);
-            parameters[0x3b].Value = CommValidate.ConvertEmptyOrNull(model.LocalCount);
+            parameters[51].Value = CommValidate.ConvertEmptyOrNull(model.Eighteen);
+            parameters[52].Value = CommValidate.ConvertEmptyOrNull(model.Nineteen);
+            parameters[53].Value = CommValidate.ConvertEmptyOrNull(model.Twenty);
+            parameters[54].Value = CommValidate.ConvertEmptyOrNull(model.DepartmentName);
+            parameters[55].Value = CommValidate.ConvertEmptyOrNull(model.TwentyOne);
+            parameters[56].Value = CommValidate.ConvertEmptyOrNull(model.TwentyTwo);
+            parameters[57].Value = CommValidate.ConvertEmptyOrNull(model.TwentyThree);
+            parameters[58].Value = CommValidate.ConvertEmptyOrNull(model.TwentyFour);
+            parameters[59].Value = CommValidate.ConvertEmptyOrNull(model.LocalCount);
             parameters[60].Value = CommValidate.ConvertEmptyOrNull(model.InternalCount);
-            parameters[0x3d].Value = CommValidate.ConvertEmptyOrNull(model.HMTCount);
-            parameters[0x3e].Value = CommValidate.ConvertEmptyOrNull(model.Duration400800);
-            parameters[0x3f].Value = CommValidate.ConvertEmptyOrNull(model.Charge400800);
-            parameters[0x40].Value = CommValidate.ConvertEmptyOrNull(model.Count400800);
-            parameters[0x41].Value = CommValidate.ConvertEmptyOrNull(model.UploadState);
-            parameters[0x42].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldID);
-            parameters[0x43].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldName);
-            parameters[0x44].Value = CommValidate.ConvertEmptyOrNull(model.PBXBrand);
-            parameters[0x45].Value = CommValidate.ConvertEmptyOrNull(model.PBXModel);
+            parameters[61].Value = CommValidate.ConvertEmptyOrNull(model.HMTCount);
+            parameters[62].Value = CommValidate.ConvertEmptyOrNull(model.Duration400800);
+            parameters[63].Value = CommValidate.ConvertEmptyOrNull(model.Charge400800);
+            parameters[64].Value = CommValidate.ConvertEmptyOrNull(model.Count400800);
+            parameters[65].Value = CommValidate.ConvertEmptyOrNull(model.UploadState);
+            parameters[66].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldID);
+            parameters[67].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldName);
+            parameters[68].Value = CommValidate.ConvertEmptyOrNull(model.PBXBrand);
+            parameters[69].Value = CommValidate.ConvertEmptyOrNull(model.PBXModel);
             parameters[70].Value = CommValidate.ConvertEmptyOrNull(model.CarryPassword);
-            parameters[0x47].Value = CommValidate.ConvertEmptyOrNull(model.CallDirection);
+            parameters[71].Value = CommValidate.ConvertEmptyOrNull(model.CallDirection);
             int num = Database.SqlExecuter.ExecuteSQL(this.CnString, builder.ToString(), parameters);
             if (num != 0)
             {
@@ -532,16 +532,16 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public DataTable GetDepartmentSingleCallLongDataTable(string condition)
         {
             //传入查询参数
-            string condition2 = "";
+            string str = "";
             if (condition.Trim() != "")
             {
-                condition2 = " AND " + condition;
+                str = " AND " + condition;
             }
 
             StringBuilder builder = new StringBuilder();
             builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,DepartmentID,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
             builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
-            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", condition2);
+            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.DepartmentID=b.DepartmentID {0}) GROUP BY DepartmentID,SubfieldId", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
             return recordset.DataTable;
@@ -737,16 +737,16 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
         public DataTable GetEmployeeSingleCallLongDataTable(string condition)
         {
             //传入查询参数
-            string condition2 = "";
+            string str = "";
             if (condition.Trim() != "")
             {
-                condition2 = " AND " + condition;
+                str = " AND " + condition;
             }
 
             StringBuilder builder = new StringBuilder();
             builder.Append("select ' ' AS RowNum,max(SubfieldId) as SubfieldId,max(SubfieldName) as SubfieldName,max(CallDayRecordID) as CallDayRecordID,EmployeeID,max(ExtensionNum) as ExtensionNum,max(EmployeeName) as EmployeeName,max(DepartmentName) as DepartmentName,max(RecordDate) as RecordDate,sum(LocalDuration) as LocalDuration,sum(InternalDuration) as InternalDuration,sum(HMTDuration) as HMTDuration,");
             builder.Append("sum(InternationalDuration) as InternationalDuration,sum(IPDuration) as IPDuration,sum(LocalVoiceDuration) as LocalVoiceDuration,sum(LocalInternetDuration) as LocalInternetDuration,sum(OtherDuration) as OtherDuration,sum(InsideDuration) as InsideDuration,sum(TotalDuration) as TotalDuration FROM m_calldayrecord as a ");
-            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", condition2);
+            builder.AppendFormat("where RecordDate = (select max(RecordDate) from m_calldayrecord as b where a.EmployeeID=b.EmployeeID {0}) GROUP BY EmployeeID,DepartmentID", str);
             SqlRecordset recordset = new SqlRecordset();
             recordset.Open(builder.ToString(), this.CnString);
             return recordset.DataTable;
@@ -815,7 +815,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 builder.Append(" where ");
                 builder.Append(condition);
             }
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), null);
         }
 
         public object GetObject(string filedName, string condition, string orderField)
@@ -832,7 +832,7 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
                 builder.Append(" ORDER BY ");
                 builder.Append(orderField);
             }
-            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), (SqlParameter[])null);
+            return Database.SqlExecuter.ExecuteScalar(this.CnString, builder.ToString(), null);
         }
 
         public int Update(Calldayrecord model, out string strReturn)
@@ -934,62 +934,62 @@ namespace TELSALIA.BillCommon.DataAccess.SQLServerDAL
             parameters[13].Value = CommValidate.ConvertEmptyOrNull(model.IPDuration);
             parameters[14].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceDuration);
             parameters[15].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetDuration);
-            parameters[0x10].Value = CommValidate.ConvertEmptyOrNull(model.OtherDuration);
-            parameters[0x11].Value = CommValidate.ConvertEmptyOrNull(model.InsideDuration);
-            parameters[0x12].Value = CommValidate.ConvertEmptyOrNull(model.TotalDuration);
-            parameters[0x13].Value = CommValidate.ConvertEmptyOrNull(model.LocalCharge);
+            parameters[16].Value = CommValidate.ConvertEmptyOrNull(model.OtherDuration);
+            parameters[17].Value = CommValidate.ConvertEmptyOrNull(model.InsideDuration);
+            parameters[18].Value = CommValidate.ConvertEmptyOrNull(model.TotalDuration);
+            parameters[19].Value = CommValidate.ConvertEmptyOrNull(model.LocalCharge);
             parameters[20].Value = CommValidate.ConvertEmptyOrNull(model.InternalCharge);
-            parameters[0x15].Value = CommValidate.ConvertEmptyOrNull(model.HMTCharge);
-            parameters[0x16].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeID);
-            parameters[0x17].Value = CommValidate.ConvertEmptyOrNull(model.InternationalCharge);
-            parameters[0x18].Value = CommValidate.ConvertEmptyOrNull(model.IPCharge);
-            parameters[0x19].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceCharge);
-            parameters[0x1a].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetCharge);
-            parameters[0x1b].Value = CommValidate.ConvertEmptyOrNull(model.OtherCharge);
-            parameters[0x1c].Value = CommValidate.ConvertEmptyOrNull(model.InsideCharge);
-            parameters[0x1d].Value = CommValidate.ConvertEmptyOrNull(model.TotalCharge);
+            parameters[21].Value = CommValidate.ConvertEmptyOrNull(model.HMTCharge);
+            parameters[22].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeID);
+            parameters[23].Value = CommValidate.ConvertEmptyOrNull(model.InternationalCharge);
+            parameters[24].Value = CommValidate.ConvertEmptyOrNull(model.IPCharge);
+            parameters[25].Value = CommValidate.ConvertEmptyOrNull(model.LocalVoiceCharge);
+            parameters[26].Value = CommValidate.ConvertEmptyOrNull(model.LocalInternetCharge);
+            parameters[27].Value = CommValidate.ConvertEmptyOrNull(model.OtherCharge);
+            parameters[28].Value = CommValidate.ConvertEmptyOrNull(model.InsideCharge);
+            parameters[29].Value = CommValidate.ConvertEmptyOrNull(model.TotalCharge);
             parameters[30].Value = CommValidate.ConvertEmptyOrNull(model.RecordDate);
-            parameters[0x1f].Value = CommValidate.ConvertEmptyOrNull(model.RecordYear);
-            parameters[0x20].Value = CommValidate.ConvertEmptyOrNull(model.RecordMonth);
-            parameters[0x21].Value = CommValidate.ConvertEmptyOrNull(model.ExtensionNum);
-            parameters[0x22].Value = CommValidate.ConvertEmptyOrNull(model.One);
-            parameters[0x23].Value = CommValidate.ConvertEmptyOrNull(model.Two);
-            parameters[0x24].Value = CommValidate.ConvertEmptyOrNull(model.Three);
-            parameters[0x25].Value = CommValidate.ConvertEmptyOrNull(model.Four);
-            parameters[0x26].Value = CommValidate.ConvertEmptyOrNull(model.Five);
-            parameters[0x27].Value = CommValidate.ConvertEmptyOrNull(model.Six);
-            parameters[0x28].Value = CommValidate.ConvertEmptyOrNull(model.Seven);
-            parameters[0x29].Value = CommValidate.ConvertEmptyOrNull(model.Eight);
-            parameters[0x2a].Value = CommValidate.ConvertEmptyOrNull(model.Nine);
-            parameters[0x2b].Value = CommValidate.ConvertEmptyOrNull(model.Ten);
-            parameters[0x2c].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeName);
-            parameters[0x2d].Value = CommValidate.ConvertEmptyOrNull(model.Eleven);
-            parameters[0x2e].Value = CommValidate.ConvertEmptyOrNull(model.Twelve);
-            parameters[0x2f].Value = CommValidate.ConvertEmptyOrNull(model.Thirteen);
-            parameters[0x30].Value = CommValidate.ConvertEmptyOrNull(model.Fourteen);
-            parameters[0x31].Value = CommValidate.ConvertEmptyOrNull(model.Fifteen);
+            parameters[31].Value = CommValidate.ConvertEmptyOrNull(model.RecordYear);
+            parameters[32].Value = CommValidate.ConvertEmptyOrNull(model.RecordMonth);
+            parameters[33].Value = CommValidate.ConvertEmptyOrNull(model.ExtensionNum);
+            parameters[34].Value = CommValidate.ConvertEmptyOrNull(model.One);
+            parameters[35].Value = CommValidate.ConvertEmptyOrNull(model.Two);
+            parameters[36].Value = CommValidate.ConvertEmptyOrNull(model.Three);
+            parameters[37].Value = CommValidate.ConvertEmptyOrNull(model.Four);
+            parameters[38].Value = CommValidate.ConvertEmptyOrNull(model.Five);
+            parameters[39].Value = CommValidate.ConvertEmptyOrNull(model.Six);
+            parameters[40].Value = CommValidate.ConvertEmptyOrNull(model.Seven);
+            parameters[41].Value = CommValidate.ConvertEmptyOrNull(model.Eight);
+            parameters[42].Value = CommValidate.ConvertEmptyOrNull(model.Nine);
+            parameters[43].Value = CommValidate.ConvertEmptyOrNull(model.Ten);
+            parameters[44].Value = CommValidate.ConvertEmptyOrNull(model.EmployeeName);
+            parameters[45].Value = CommValidate.ConvertEmptyOrNull(model.Eleven);
+            parameters[46].Value = CommValidate.ConvertEmptyOrNull(model.Twelve);
+            parameters[47].Value = CommValidate.ConvertEmptyOrNull(model.Thirteen);
+            parameters[48].Value = CommValidate.ConvertEmptyOrNull(model.Fourteen);
+            parameters[49].Value = CommValidate.ConvertEmptyOrNull(model.Fifteen);
             parameters[50].Value = CommValidate.ConvertEmptyOrNull(model.Sixteen);
-            parameters[0x33].Value = CommValidate.ConvertEmptyOrNull(model.Seventeen);
-            parameters[0x34].Value = CommValidate.ConvertEmptyOrNull(model.Eighteen);
-            parameters[0x35].Value = CommValidate.ConvertEmptyOrNull(model.Nineteen);
-            parameters[0x36].Value = CommValidate.ConvertEmptyOrNull(model.Twenty);
-            parameters[0x37].Value = CommValidate.ConvertEmptyOrNull(model.DepartmentName);
-            parameters[0x38].Value = CommValidate.ConvertEmptyOrNull(model.TwentyOne);
-            parameters[0x39].Value = CommValidate.ConvertEmptyOrNull(model.TwentyTwo);
-            parameters[0x3a].Value = CommValidate.ConvertEmptyOrNull(model.TwentyThree);
-            parameters[0x3b].Value = CommValidate.ConvertEmptyOrNull(model.TwentyFour);
-            parameters[0x3c].Value = CommValidate.ConvertEmptyOrNull(model.LocalCount);
-            parameters[0x3d].Value = CommValidate.ConvertEmptyOrNull(model.InternalCount);
-            parameters[0x3e].Value = CommValidate.ConvertEmptyOrNull(model.HMTCount);
-            parameters[0x3f].Value = CommValidate.ConvertEmptyOrNull(model.Duration400800);
-            parameters[0x40].Value = CommValidate.ConvertEmptyOrNull(model.Charge400800);
-            parameters[0x41].Value = CommValidate.ConvertEmptyOrNull(model.Count400800);
-            parameters[0x42].Value = CommValidate.ConvertEmptyOrNull(model.UploadState);
-            parameters[0x43].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldID);
-            parameters[0x44].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldName);
-            parameters[0x45].Value = CommValidate.ConvertEmptyOrNull(model.PBXBrand);
+            parameters[51].Value = CommValidate.ConvertEmptyOrNull(model.Seventeen);
+            parameters[52].Value = CommValidate.ConvertEmptyOrNull(model.Eighteen);
+            parameters[53].Value = CommValidate.ConvertEmptyOrNull(model.Nineteen);
+            parameters[54].Value = CommValidate.ConvertEmptyOrNull(model.Twenty);
+            parameters[55].Value = CommValidate.ConvertEmptyOrNull(model.DepartmentName);
+            parameters[56].Value = CommValidate.ConvertEmptyOrNull(model.TwentyOne);
+            parameters[57].Value = CommValidate.ConvertEmptyOrNull(model.TwentyTwo);
+            parameters[58].Value = CommValidate.ConvertEmptyOrNull(model.TwentyThree);
+            parameters[59].Value = CommValidate.ConvertEmptyOrNull(model.TwentyFour);
+            parameters[60].Value = CommValidate.ConvertEmptyOrNull(model.LocalCount);
+            parameters[61].Value = CommValidate.ConvertEmptyOrNull(model.InternalCount);
+            parameters[62].Value = CommValidate.ConvertEmptyOrNull(model.HMTCount);
+            parameters[63].Value = CommValidate.ConvertEmptyOrNull(model.Duration400800);
+            parameters[64].Value = CommValidate.ConvertEmptyOrNull(model.Charge400800);
+            parameters[65].Value = CommValidate.ConvertEmptyOrNull(model.Count400800);
+            parameters[66].Value = CommValidate.ConvertEmptyOrNull(model.UploadState);
+            parameters[67].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldID);
+            parameters[68].Value = CommValidate.ConvertEmptyOrNull(model.SubfieldName);
+            parameters[69].Value = CommValidate.ConvertEmptyOrNull(model.PBXBrand);
             parameters[70].Value = CommValidate.ConvertEmptyOrNull(model.PBXModel);
-            parameters[0x47].Value = CommValidate.ConvertEmptyOrNull(model.CarryPassword);
+            parameters[71].Value = CommValidate.ConvertEmptyOrNull(model.CarryPassword);
             int num = Database.SqlExecuter.ExecuteSQL(this.CnString, builder.ToString(), parameters);
             if (num != 0)
             {
