@@ -28,7 +28,7 @@ namespace BillCommon.Tests
                 CallCharge = 0.5m * n,
                 RecordDate = date,
                 UploadState = 0,
-                SubfieldID = "G2SF25",
+                SubfieldID = "SF25",
                 SubfieldName = "一组",
                 PBXBrand = "Avaya",
                 PBXModel = "S8300",
@@ -42,13 +42,13 @@ namespace BillCommon.Tests
         {
             IAreadayrecordService service = new AreadayrecordService(cn);
             string strReturn;
-            string where = "SubfieldID='G2SF25'";
-            Assert.Equal(0, service.Add(AreaDay("G2A1", "北京", new DateTime(2031, 3, 1), 1), out strReturn));
-            Assert.Equal(0, service.Add(AreaDay("G2A1", "北京", new DateTime(2031, 3, 2), 2), out strReturn));
-            Assert.Equal(0, service.Add(AreaDay("G2A2", "上海", new DateTime(2031, 3, 1), 4), out strReturn));
+            string where = "SubfieldID='SF25'";
+            Assert.Equal(0, service.Add(AreaDay("A1", "北京", new DateTime(2031, 3, 1), 1), out strReturn));
+            Assert.Equal(0, service.Add(AreaDay("A1", "北京", new DateTime(2031, 3, 2), 2), out strReturn));
+            Assert.Equal(0, service.Add(AreaDay("A2", "上海", new DateTime(2031, 3, 1), 4), out strReturn));
             Assert.Equal(0, service.Add(AreaDay("未知", "未知", new DateTime(2031, 3, 1), 8), out strReturn));
 
-            int id = Convert.ToInt32(service.GetObject("AreaDayRecordID", "Area='G2A2'"));
+            int id = Convert.ToInt32(service.GetObject("AreaDayRecordID", "Area='A2'"));
             Assert.True(service.Exists(id));
             Areadayrecord model = service.GetModel(id);
             Assert.Equal("上海", model.AreaName);
@@ -56,13 +56,13 @@ namespace BillCommon.Tests
             Assert.Equal(2m, model.CallCharge);
             Assert.Equal(new DateTime(2031, 3, 1), model.RecordDate);
             Assert.Equal("00:01:00", model.CallDurationFormat);
-            Assert.Equal(2, Convert.ToInt32(service.GetObject("CallCount", "Area='G2A1'", "RecordDate desc")));
+            Assert.Equal(2, Convert.ToInt32(service.GetObject("CallCount", "Area='A1'", "RecordDate desc")));
             Assert.Equal(4, service.GetDataTable_Old(where).Rows.Count);
 
             DataTable byArea = service.GetDataTable(where);
             Assert.Equal(2, byArea.Rows.Count);
-            Assert.Equal("G2A2", byArea.Rows[0]["Area"]);
-            Assert.Equal("G2A1", byArea.Rows[1]["Area"]);
+            Assert.Equal("A2", byArea.Rows[0]["Area"]);
+            Assert.Equal("A1", byArea.Rows[1]["Area"]);
             Assert.Equal(3, Convert.ToInt32(byArea.Rows[1]["CallCount"]));
             Assert.Equal(180, Convert.ToInt32(byArea.Rows[1]["CallDuration"]));
             Assert.Equal(1.5m, Convert.ToDecimal(byArea.Rows[1]["CallCharge"]));
@@ -88,10 +88,10 @@ namespace BillCommon.Tests
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
 
-            Areadayrecord day = AreaDay("G2A-empty", "", new DateTime(2031, 3, 3), 1);
+            Areadayrecord day = AreaDay("A-empty", "", new DateTime(2031, 3, 3), 1);
             Assert.Equal(0, service.Add(day, out strReturn));
-            Assert.Equal(DBNull.Value, service.GetDataTable_Old("Area='G2A-empty'").Rows[0]["AreaName"]);
-            Assert.Equal(0, service.Delete("Area='G2A-empty'", out strReturn));
+            Assert.Equal(DBNull.Value, service.GetDataTable_Old("Area='A-empty'").Rows[0]["AreaName"]);
+            Assert.Equal(0, service.Delete("Area='A-empty'", out strReturn));
         }
     }
 }

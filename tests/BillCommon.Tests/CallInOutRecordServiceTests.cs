@@ -37,7 +37,7 @@ namespace BillCommon.Tests
                 CallInPickedUpDuration = 360,
                 ReservedFile = "备注",
                 UploadState = 1,
-                SubfieldID = "G2SF",
+                SubfieldID = "SF",
                 SubfieldName = "一组",
                 PBXBrand = "Avaya",
                 PBXModel = "S8300",

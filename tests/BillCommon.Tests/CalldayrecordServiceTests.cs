@@ -28,13 +28,13 @@ namespace BillCommon.Tests
             {
                 EmployeeID = employeeID,
                 EmployeeName = "员工" + employeeID,
-                ExtensionNum = "G2E" + employeeID,
+                ExtensionNum = "E" + employeeID,
                 DepartmentID = departmentID,
                 DepartmentName = "部门" + departmentID,
                 RecordDate = date,
                 RecordYear = date.Year,
                 RecordMonth = date.Month,
-                SubfieldID = "G2SF",
+                SubfieldID = "SF",
                 SubfieldName = "一组",
                 CarryPassword = carryPassword,
                 LocalCount = n, IPCount = 2 * n, LocalInternetCount = 3 * n, LocalVoiceCount = 4 * n, HMTCount = 5 * n,
@@ -84,7 +84,7 @@ namespace BillCommon.Tests
         {
             ICalldayrecordService service = new CalldayrecordService(cn);
             string strReturn;
-            string where = "ExtensionNum='G2E2001'";
+            string where = "ExtensionNum='E2001'";
             Assert.Equal(0, service.Add(Day(2001, 20, new DateTime(2031, 7, 1), 3), out strReturn));
             int id = Convert.ToInt32(service.GetObject("CallDayRecordID", where));
             Assert.True(service.Exists(id));
@@ -236,10 +236,10 @@ namespace BillCommon.Tests
 
             Calldayrecord day = Day(2301, 23, new DateTime(2031, 8, 1), 1);
             day.SubfieldName = "";
-            day.ExtensionNum = "G2E23-empty";
+            day.ExtensionNum = "E23-empty";
             Assert.Equal(0, service.Add(day, out strReturn));
-            Assert.Equal(DBNull.Value, service.GetDataTable("ExtensionNum='G2E23-empty'").Rows[0]["SubfieldName"]);
-            Assert.Equal(0, service.Delete("ExtensionNum='G2E23-empty'", out strReturn));
+            Assert.Equal(DBNull.Value, service.GetDataTable("ExtensionNum='E23-empty'").Rows[0]["SubfieldName"]);
+            Assert.Equal(0, service.Delete("ExtensionNum='E23-empty'", out strReturn));
         }
     }
 }

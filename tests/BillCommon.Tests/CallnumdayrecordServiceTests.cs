@@ -28,7 +28,7 @@ namespace BillCommon.Tests
                 CallDirection = 1,
                 RecordDate = date,
                 UploadState = 0,
-                SubfieldID = "G2SF",
+                SubfieldID = "SF",
                 SubfieldName = "一组",
                 PBXBrand = "Avaya",
                 PBXModel = "S8300"
@@ -51,7 +51,7 @@ namespace BillCommon.Tests
                 CallInPickedUpCount = 3 * n,
                 CallInPickedUpDuration = 90 * n,
                 UploadState = 0,
-                SubfieldID = "G2SF",
+                SubfieldID = "SF",
                 CallRecordID = "CR" + employeeID
             };
         }
@@ -61,8 +61,8 @@ namespace BillCommon.Tests
         {
             ICallnumdayrecordService service = new CallnumdayrecordService(cn);
             string strReturn;
-            string where = "CallNumber='G2N23'";
-            Assert.Equal(0, service.Add(NumberDay("G2N23", new DateTime(2031, 3, 1), 3), out strReturn));
+            string where = "CallNumber='N23'";
+            Assert.Equal(0, service.Add(NumberDay("N23", new DateTime(2031, 3, 1), 3), out strReturn));
             int id = Convert.ToInt32(service.GetObject("CallNumDayRecordID", where));
             Assert.True(service.Exists(id));
 
@@ -94,13 +94,13 @@ namespace BillCommon.Tests
             ICallnumdayrecordService service = new CallnumdayrecordService(cn);
             ICallInOutRecordService inOut = new CallInOutRecordService(cn);
             string strReturn;
-            Assert.Equal(0, service.Add(NumberDay("G2N24A", new DateTime(2031, 3, 1), 1), out strReturn));
-            Assert.Equal(0, service.Add(NumberDay("G2N24B", new DateTime(2031, 3, 1), 2), out strReturn));
-            Assert.Equal(0, service.Add(NumberDay("G2N24A", new DateTime(2031, 3, 2), 4), out strReturn));
+            Assert.Equal(0, service.Add(NumberDay("N24A", new DateTime(2031, 3, 1), 1), out strReturn));
+            Assert.Equal(0, service.Add(NumberDay("N24B", new DateTime(2031, 3, 1), 2), out strReturn));
+            Assert.Equal(0, service.Add(NumberDay("N24A", new DateTime(2031, 3, 2), 4), out strReturn));
 
-            DataTable callOut = service.GetCallOutColucation("CallNumber like 'G2N24%'");
+            DataTable callOut = service.GetCallOutColucation("CallNumber like 'N24%'");
             Assert.Equal(2, callOut.Rows.Count);
-            Assert.Equal("G2N24A", callOut.Rows[0]["CallNumber"]);
+            Assert.Equal("N24A", callOut.Rows[0]["CallNumber"]);
             Assert.Equal(5, Convert.ToInt32(callOut.Rows[0]["CallCount"]));
             Assert.Equal(300, Convert.ToInt32(callOut.Rows[0]["CallDuration"]));
             Assert.Equal(2.5m, Convert.ToDecimal(callOut.Rows[0]["CallCharge"]));
@@ -139,7 +139,7 @@ namespace BillCommon.Tests
             Assert.Equal(5, service.GetDataTableInOut("DepartmentID in (241,242)").Rows.Count);
             Assert.Equal(2, service.GetDataTableInOut("EmployeeID=2401").Rows.Count);
 
-            Assert.Equal(0, service.Delete("CallNumber like 'G2N24%'", out strReturn));
+            Assert.Equal(0, service.Delete("CallNumber like 'N24%'", out strReturn));
             Assert.Equal(0, inOut.Delete("DepartmentID in (241,242)", out strReturn));
         }
 
@@ -151,11 +151,11 @@ namespace BillCommon.Tests
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
 
-            Callnumdayrecord day = NumberDay("G2N23-empty", new DateTime(2031, 3, 3), 1);
+            Callnumdayrecord day = NumberDay("N23-empty", new DateTime(2031, 3, 3), 1);
             day.SubfieldName = "";
             Assert.Equal(0, service.Add(day, out strReturn));
-            Assert.Equal(DBNull.Value, service.GetDataTable("CallNumber='G2N23-empty'").Rows[0]["SubfieldName"]);
-            Assert.Equal(0, service.Delete("CallNumber='G2N23-empty'", out strReturn));
+            Assert.Equal(DBNull.Value, service.GetDataTable("CallNumber='N23-empty'").Rows[0]["SubfieldName"]);
+            Assert.Equal(0, service.Delete("CallNumber='N23-empty'", out strReturn));
         }
     }
 }

@@ -52,8 +52,8 @@ namespace BillCommon.Tests
         {
             ICallrecordService service = new CallrecordService(cn);
             string strReturn;
-            string where = "ExtensionNum='G2X17'";
-            CallRecord call = NewCall("G2X17", "13900001717", new DateTime(2031, 5, 6, 10, 20, 30));
+            string where = "ExtensionNum='X17'";
+            CallRecord call = NewCall("X17", "13900001717", new DateTime(2031, 5, 6, 10, 20, 30));
             call.EmployeeID = 17017;
             int id = service.Add(call, out strReturn);
             Assert.True(id > 0, strReturn);
@@ -66,8 +66,8 @@ namespace BillCommon.Tests
             Assert.Equal(1.25m, model.Charge);
             Assert.Equal(new DateTime(2031, 5, 6, 10, 20, 30), model.CallDate);
             Assert.Equal("张三", model.EmployeeName);
-            Assert.Equal(id, service.GetModel("G2X17").CallRecordID);
-            Assert.Equal(id, service.GetModel("G2-none", "13900001717").CallRecordID);
+            Assert.Equal(id, service.GetModel("X17").CallRecordID);
+            Assert.Equal(id, service.GetModel("none", "13900001717").CallRecordID);
 
             Assert.Single(service.GetDataTable(where).Rows);
             Assert.Equal("13900001717", service.GetDataTable("d_CallRecord", "CallNumber", where, "CallRecordID").Rows[0]["CallNumber"]);
@@ -90,7 +90,7 @@ namespace BillCommon.Tests
             Assert.Equal("会议", model.CallType);
             Assert.Equal("本地通话", model.TelephoneTrafficType);
 
-            Employee employee = new Employee { EmployeeID = "17017", DepartmentID = "1702", ExtensionNum = "G2X17", EmployeeName = "李四" };
+            Employee employee = new Employee { EmployeeID = "17017", DepartmentID = "1702", ExtensionNum = "X17", EmployeeName = "李四" };
             Assert.Equal(0, service.Update(employee, "市场部", out strReturn));
             model = service.GetModel(id);
             Assert.Equal(1702, model.DepartmentID);
@@ -111,14 +111,14 @@ namespace BillCommon.Tests
         {
             ICallrecordService service = new CallrecordService(cn);
             string strReturn;
-            Assert.Equal(0, SqlExecuter.ExecuteSQL(cn, "insert into OrkTape(localEntryPoint) values ('G2LEP18')"));
-            DataTable tapes = service.GetDataTable_OrkTape("localEntryPoint='G2LEP18'");
+            Assert.Equal(0, SqlExecuter.ExecuteSQL(cn, "insert into OrkTape(localEntryPoint) values ('LEP18')"));
+            DataTable tapes = service.GetDataTable_OrkTape("localEntryPoint='LEP18'");
             Assert.Single(tapes.Rows);
             int id = Convert.ToInt32(tapes.Rows[0]["id"]);
 
-            Assert.Equal(0, service.Update_OrkTape(new OrkTape { ID = id, LocalEntryPoint = "G2LEP18B" }, out strReturn));
+            Assert.Equal(0, service.Update_OrkTape(new OrkTape { ID = id, LocalEntryPoint = "LEP18B" }, out strReturn));
             tapes = service.GetDataTable_OrkTape("id=" + id);
-            Assert.Equal("G2LEP18B", tapes.Rows[0]["localEntryPoint"]);
+            Assert.Equal("LEP18B", tapes.Rows[0]["localEntryPoint"]);
         }
 
         [Fact]
@@ -126,7 +126,7 @@ namespace BillCommon.Tests
         {
             ICallrecordService service = new CallrecordService(cn);
             string strReturn;
-            Assert.True(service.Add(NewCall("G2X19", "13900001919", new DateTime(2031, 5, 7, 9, 0, 0)), out strReturn) > 0);
+            Assert.True(service.Add(NewCall("X19", "13900001919", new DateTime(2031, 5, 7, 9, 0, 0)), out strReturn) > 0);
             Assert.True(service.SelectCount("") > 0);
 
             Assert.Equal(0, service.TruncateTableData("TRUNCATE TABLE d_CallRecord", out strReturn));
@@ -138,10 +138,10 @@ namespace BillCommon.Tests
         {
             ICallrecordService service = new CallrecordService(cn);
             string strReturn;
-            string where = "ExtensionNum='G2XP'";
+            string where = "ExtensionNum='XP'";
             for (int day = 1; day <= 3; day++)
             {
-                Assert.True(service.Add(NewCall("G2XP", "1390000000" + day, new DateTime(2031, 6, day, 8, 0, 0)), out strReturn) > 0);
+                Assert.True(service.Add(NewCall("XP", "1390000000" + day, new DateTime(2031, 6, day, 8, 0, 0)), out strReturn) > 0);
             }
 
             DataTable first = service.PageSelect(1, 2, where);
@@ -160,7 +160,7 @@ namespace BillCommon.Tests
         {
             ICallrecordService service = new CallrecordService(cn);
             string strReturn;
-            CallRecord call = NewCall("G2XN", "", new DateTime(2031, 6, 9, 8, 0, 0));
+            CallRecord call = NewCall("XN", "", new DateTime(2031, 6, 9, 8, 0, 0));
             call.TrunkNum = "";
             call.CallDirection = "内线";
             call.CallType = "其他";
@@ -188,8 +188,8 @@ namespace BillCommon.Tests
             Assert.NotEqual(0, service.TruncateTableData("TRUNCATE TABLE d_NoSuchTable", out strReturn));
             Assert.Contains("d_NoSuchTable", strReturn);
             Assert.NotEqual(0, service.UpdateContent("NoSuchColumn=1", ""));
-            Assert.Equal("00:00:00", service.GetMaxCallTime("max(CallDuration)", "ExtensionNum='G2-none'"));
-            Assert.Equal("0.000", service.GetMaxCharge("max(Charge)", "ExtensionNum='G2-none'"));
+            Assert.Equal("00:00:00", service.GetMaxCallTime("max(CallDuration)", "ExtensionNum='none'"));
+            Assert.Equal("0.000", service.GetMaxCharge("max(Charge)", "ExtensionNum='none'"));
         }
     }
 }

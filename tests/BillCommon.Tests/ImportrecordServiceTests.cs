@@ -40,8 +40,8 @@ namespace BillCommon.Tests
         {
             IImportrecordService service = new ImportrecordService(cn);
             string strReturn;
-            string where = "ExtensionNum='G2I32'";
-            Assert.Equal(0, service.Add(NewImport("G2I32", "号码错误"), out strReturn));
+            string where = "ExtensionNum='I32'";
+            Assert.Equal(0, service.Add(NewImport("I32", "号码错误"), out strReturn));
             int id = Convert.ToInt32(service.GetObject("ImportRecordID", where));
             Assert.True(service.Exists(id));
 
@@ -73,9 +73,9 @@ namespace BillCommon.Tests
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
 
-            Assert.Equal(0, service.Add(NewImport("G2I32-empty", ""), out strReturn));
-            Assert.Equal(DBNull.Value, service.GetDataTable("ExtensionNum='G2I32-empty'").Rows[0]["ErrorInfo"]);
-            Assert.Equal(0, service.Delete("ExtensionNum='G2I32-empty'", out strReturn));
+            Assert.Equal(0, service.Add(NewImport("I32-empty", ""), out strReturn));
+            Assert.Equal(DBNull.Value, service.GetDataTable("ExtensionNum='I32-empty'").Rows[0]["ErrorInfo"]);
+            Assert.Equal(0, service.Delete("ExtensionNum='I32-empty'", out strReturn));
         }
     }
 }

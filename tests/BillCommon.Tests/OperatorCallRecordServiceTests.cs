@@ -43,8 +43,8 @@ namespace BillCommon.Tests
         {
             IOperatorCallRecordService service = new OperatorCallRecordService(cn);
             string strReturn;
-            string where = "JobNum='G2J27'";
-            Assert.Equal(0, service.Add(NewCall("G2J27", "13900002727", new DateTime(2031, 10, 1, 9, 0, 0)), out strReturn));
+            string where = "JobNum='J27'";
+            Assert.Equal(0, service.Add(NewCall("J27", "13900002727", new DateTime(2031, 10, 1, 9, 0, 0)), out strReturn));
 
             DataTable table = service.GetDataTable(where);
             Assert.Single(table.Rows);
@@ -53,7 +53,7 @@ namespace BillCommon.Tests
             Assert.Equal(1, service.SelectCount(where));
             Assert.Equal("13900002727", service.PageSelect(1, 10, where).Rows[0]["CallNumber"]);
 
-            OperatorCallRecord model = NewCall("G2J27", "13900002728", new DateTime(2031, 10, 2, 9, 0, 0));
+            OperatorCallRecord model = NewCall("J27", "13900002728", new DateTime(2031, 10, 2, 9, 0, 0));
             model.ID = Convert.ToInt32(table.Rows[0]["ID"]);
             model.TrueName = "话务员乙";
             Assert.Equal(0, service.Update(model, out strReturn));
@@ -68,10 +68,10 @@ namespace BillCommon.Tests
         {
             IOperatorCallRecordService service = new OperatorCallRecordService(cn);
             string strReturn;
-            string where = "JobNum='G2J27P'";
+            string where = "JobNum='J27P'";
             for (int i = 1; i <= 3; i++)
             {
-                Assert.Equal(0, service.Add(NewCall("G2J27P", "1390000270" + i, new DateTime(2031, 10, i, 9, 0, 0)), out strReturn));
+                Assert.Equal(0, service.Add(NewCall("J27P", "1390000270" + i, new DateTime(2031, 10, i, 9, 0, 0)), out strReturn));
             }
 
             DataTable first = service.PageSelect(1, 2, where);
@@ -89,9 +89,9 @@ namespace BillCommon.Tests
         {
             IOperatorCallRecordService service = new OperatorCallRecordService(cn);
             string strReturn;
-            Assert.NotEqual(0, service.Add(NewCall("G2J27F", "13900002799", new DateTime(1700, 1, 1)), out strReturn));
+            Assert.NotEqual(0, service.Add(NewCall("J27F", "13900002799", new DateTime(1700, 1, 1)), out strReturn));
             Assert.Contains("SqlDateTime", strReturn);
-            Assert.Equal(0, service.SelectCount("JobNum='G2J27F'"));
+            Assert.Equal(0, service.SelectCount("JobNum='J27F'"));
         }
     }
 }

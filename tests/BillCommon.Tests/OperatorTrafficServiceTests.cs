@@ -39,14 +39,14 @@ namespace BillCommon.Tests
         {
             IOperatorTrafficService service = new OperatorTrafficService(cn);
             string strReturn;
-            string where = "JobNum like 'G2J28%'";
-            Assert.Equal(0, service.Add(Traffic("G2J28A", "话务员甲", 1), out strReturn));
-            Assert.Equal(0, service.Add(Traffic("G2J28A", "话务员甲", 2), out strReturn));
-            Assert.Equal(0, service.Add(Traffic("G2J28B", "话务员乙", 4), out strReturn));
+            string where = "JobNum like 'J28%'";
+            Assert.Equal(0, service.Add(Traffic("J28A", "话务员甲", 1), out strReturn));
+            Assert.Equal(0, service.Add(Traffic("J28A", "话务员甲", 2), out strReturn));
+            Assert.Equal(0, service.Add(Traffic("J28B", "话务员乙", 4), out strReturn));
 
             DataTable byOperator = service.GetDataTable(where);
             Assert.Equal(2, byOperator.Rows.Count);
-            DataRow a = byOperator.Select("JobNum='G2J28A'")[0];
+            DataRow a = byOperator.Select("JobNum='J28A'")[0];
             Assert.Equal("话务员甲", a["TrueName"]);
             Assert.Equal(3, Convert.ToInt32(a["CallInCout"]));
             Assert.Equal(6, Convert.ToInt32(a["CallOutCount"]));
@@ -57,7 +57,7 @@ namespace BillCommon.Tests
             Assert.Equal(3, service.SelectCount(where));
             DataTable first = service.PageSelect(1, 2, where);
             Assert.Equal(2, first.Rows.Count);
-            Assert.Equal("G2J28B", first.Rows[0]["JobNum"]);
+            Assert.Equal("J28B", first.Rows[0]["JobNum"]);
             Assert.Single(service.PageSelect(2, 2, where).Rows);
             Assert.Empty(service.PageSelect(3, 2, where).Rows);
 

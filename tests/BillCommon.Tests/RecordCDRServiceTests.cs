@@ -39,8 +39,8 @@ namespace BillCommon.Tests
         {
             IRecordCDRService service = new RecordCDRService(cn);
             string strReturn;
-            string where = "OutInID='G2CDR29'";
-            Assert.Equal(0, service.Add(NewCdr("G2CDR29", "T01"), out strReturn));
+            string where = "OutInID='CDR29'";
+            Assert.Equal(0, service.Add(NewCdr("CDR29", "T01"), out strReturn));
 
             DataTable table = service.Select("OutInID,StartTime,CallDuration,RecordingPath", "d_RecordCDR", where);
             Assert.Single(table.Rows);
@@ -62,14 +62,14 @@ namespace BillCommon.Tests
         {
             IRecordCDRService service = new RecordCDRService(cn);
             string strReturn;
-            Assert.NotEqual(0, service.Update("set NoSuchColumn=1", "OutInID='G2CDR29'", out strReturn));
+            Assert.NotEqual(0, service.Update("set NoSuchColumn=1", "OutInID='CDR29'", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
 
-            Assert.Equal(0, service.Add(NewCdr("G2CDR29-empty", ""), out strReturn));
-            Assert.Equal(DBNull.Value, service.Select("TrunkNumber", "d_RecordCDR", "OutInID='G2CDR29-empty'").Rows[0]["TrunkNumber"]);
-            Assert.Equal(0, service.Delete("OutInID='G2CDR29-empty'", out strReturn));
+            Assert.Equal(0, service.Add(NewCdr("CDR29-empty", ""), out strReturn));
+            Assert.Equal(DBNull.Value, service.Select("TrunkNumber", "d_RecordCDR", "OutInID='CDR29-empty'").Rows[0]["TrunkNumber"]);
+            Assert.Equal(0, service.Delete("OutInID='CDR29-empty'", out strReturn));
         }
     }
 }

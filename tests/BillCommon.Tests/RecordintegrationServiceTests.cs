@@ -55,29 +55,29 @@ namespace BillCommon.Tests
             IRecordintegrationService service = new RecordintegrationService(cn);
             string strReturn;
             Assert.Equal(0, service.Delete("", out strReturn));
-            Assert.Equal(0, service.Add(NewIntegration("G2录音34", "127.0.0.30"), out strReturn));
+            Assert.Equal(0, service.Add(NewIntegration("录音34", "127.0.0.30"), out strReturn));
 
             Recordintegration model = service.GetModel();
-            Assert.Equal("G2录音34", model.BrandName);
+            Assert.Equal("录音34", model.BrandName);
             Assert.Equal("select * from 录音表", model.QuerySentence);
             Assert.Equal(1433, model.Port);
             Assert.Equal(1, model.IsStart);
-            Assert.Single(service.GetDataTable("BrandName='G2录音34'").Rows);
-            Assert.Equal("127.0.0.30", service.GetObject("DataBaseAddress", "BrandName='G2录音34'"));
+            Assert.Single(service.GetDataTable("BrandName='录音34'").Rows);
+            Assert.Equal("127.0.0.30", service.GetObject("DataBaseAddress", "BrandName='录音34'"));
             Assert.Equal("Recorder", service.GetObject("DataBaseName", "", "BrandName"));
 
             Assert.Equal(0, service.Update(out strReturn));
             Assert.Equal(0, service.GetModel().IsStart);
 
-            Recordintegration changed = NewIntegration("G2录音34b", "127.0.0.31");
+            Recordintegration changed = NewIntegration("录音34b", "127.0.0.31");
             changed.Port = 3306;
             Assert.Equal(0, service.Update(changed, out strReturn));
             model = service.GetModel();
-            Assert.Equal("G2录音34b", model.BrandName);
+            Assert.Equal("录音34b", model.BrandName);
             Assert.Equal(3306, model.Port);
             Assert.Equal(1, model.IsStart);
 
-            Assert.Equal(0, service.Delete("BrandName='G2录音34b'", out strReturn));
+            Assert.Equal(0, service.Delete("BrandName='录音34b'", out strReturn));
             Assert.Null(service.GetModel());
         }
 
@@ -89,13 +89,13 @@ namespace BillCommon.Tests
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
 
-            Recordintegration empty = NewIntegration("G2录音34-empty", "");
+            Recordintegration empty = NewIntegration("录音34-empty", "");
             empty.URLPath = "";
             Assert.Equal(0, service.Add(empty, out strReturn));
-            DataRow row = service.GetDataTable("BrandName='G2录音34-empty'").Rows[0];
+            DataRow row = service.GetDataTable("BrandName='录音34-empty'").Rows[0];
             Assert.Equal(DBNull.Value, row["DataBaseAddress"]);
             Assert.Equal(DBNull.Value, row["URLPath"]);
-            Assert.Equal(0, service.Delete("BrandName='G2录音34-empty'", out strReturn));
+            Assert.Equal(0, service.Delete("BrandName='录音34-empty'", out strReturn));
         }
     }
 }

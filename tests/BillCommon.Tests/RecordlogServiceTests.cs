@@ -37,7 +37,7 @@ namespace BillCommon.Tests
         {
             IRecordlogService service = new RecordlogService(cn);
             string strReturn;
-            int id = service.Add(NewLog(33001, "G2L33.wav", "你好"), out strReturn);
+            int id = service.Add(NewLog(33001, "L33.wav", "你好"), out strReturn);
             Assert.True(id > 0, strReturn);
             Assert.True(service.Exists(id));
             string where = "RecordLogID=" + id;
@@ -45,18 +45,18 @@ namespace BillCommon.Tests
             Recordlog model = service.GetModel(id);
             Assert.Equal(33001, model.CallRecordID);
             Assert.Equal("录音/2031/04", model.SavePath);
-            Assert.Equal("G2L33.wav", model.FileName);
+            Assert.Equal("L33.wav", model.FileName);
             Assert.Equal("你好", service.GetDataTable(where).Rows[0]["RecordText"]);
-            Assert.Equal("G2L33.wav", service.GetObject("FileName", where));
+            Assert.Equal("L33.wav", service.GetObject("FileName", where));
             Assert.Equal(id, Convert.ToInt32(service.GetObject("RecordLogID", "CallRecordID=33001", "RecordLogID desc")));
 
             model.CallRecordID = 33002;
-            model.FileName = "G2L33b-" + new string('b', 60) + ".wav";
+            model.FileName = "L33b-" + new string('b', 60) + ".wav";
             model.SavePath = "录音/" + new string('p', 250);
             Assert.Equal(0, service.Update(model, out strReturn));
             model = service.GetModel(id);
             Assert.Equal(33002, model.CallRecordID);
-            Assert.Equal("G2L33b-" + new string('b', 60) + ".wav", model.FileName);
+            Assert.Equal("L33b-" + new string('b', 60) + ".wav", model.FileName);
             Assert.Equal("录音/" + new string('p', 250), model.SavePath);
 
             Assert.Equal(0, service.Update_New(where, "task_id_IN='T-IN-2'", out strReturn));
@@ -75,9 +75,9 @@ namespace BillCommon.Tests
         {
             IRecordlogService service = new RecordlogService(cn);
             string strReturn;
-            int marked = service.Add(NewLog(33101, "G2L33c.wav", "1"), out strReturn);
-            int empty = service.Add(NewLog(33101, "G2L33d.wav", "空"), out strReturn);
-            int done = service.Add(NewLog(33102, "G2L33e.wav", "已转写"), out strReturn);
+            int marked = service.Add(NewLog(33101, "L33c.wav", "1"), out strReturn);
+            int empty = service.Add(NewLog(33101, "L33d.wav", "空"), out strReturn);
+            int done = service.Add(NewLog(33102, "L33e.wav", "已转写"), out strReturn);
 
             Assert.Equal(0, service.UpdateYuYin("update", ""));
             Assert.Equal("1&&", service.GetObject("RecordText", "RecordLogID=" + marked));

@@ -38,8 +38,8 @@ namespace BillCommon.Tests
         {
             IRemotelyStorageService service = new RemotelyStorageService(cn);
             string strReturn;
-            string where = "UserName='G2RS30'";
-            Assert.Equal(0, service.ADD(NewStorage("G2RS30", new DateTime(2031, 12, 1, 2, 0, 0)), out strReturn));
+            string where = "UserName='RS30'";
+            Assert.Equal(0, service.ADD(NewStorage("RS30", new DateTime(2031, 12, 1, 2, 0, 0)), out strReturn));
 
             DataTable table = service.Select(where);
             Assert.Single(table.Rows);
@@ -48,7 +48,7 @@ namespace BillCommon.Tests
             Assert.Equal(new DateTime(2031, 12, 1, 2, 0, 0), Convert.ToDateTime(table.Rows[0]["UploadTime"]));
             Assert.NotEmpty(service.Select("").Select(where));
 
-            RemotelyStorage changed = NewStorage("G2RS30", new DateTime(2031, 12, 2, 3, 0, 0));
+            RemotelyStorage changed = NewStorage("RS30", new DateTime(2031, 12, 2, 3, 0, 0));
             changed.ConnectionType = "SFTP";
             changed.Port = 22;
             Assert.Equal(0, service.Update(changed, out strReturn, where));
@@ -68,9 +68,9 @@ namespace BillCommon.Tests
             string strReturn;
             Assert.NotEqual(0, service.Delete("NoSuchColumn=1", out strReturn));
             Assert.Contains("NoSuchColumn", strReturn);
-            Assert.NotEqual(0, service.ADD(NewStorage("G2RS30-fail", new DateTime(1700, 1, 1)), out strReturn));
+            Assert.NotEqual(0, service.ADD(NewStorage("RS30-fail", new DateTime(1700, 1, 1)), out strReturn));
             Assert.Contains("SqlDateTime", strReturn);
-            Assert.Empty(service.Select("UserName='G2RS30-fail'").Rows);
+            Assert.Empty(service.Select("UserName='RS30-fail'").Rows);
         }
     }
 }
