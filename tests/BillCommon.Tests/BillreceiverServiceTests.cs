@@ -22,17 +22,17 @@ namespace BillCommon.Tests
         {
             IBillreceiverService service = new BillreceiverService(cn);
             string strReturn;
-            Assert.Equal(0, service.Add(new Billreceiver { AdminID = 42, OtherEmail = "g4.receiver@example.com", BillType = 7201 }, out strReturn));
+            Assert.Equal(0, service.Add(new Billreceiver { AdminID = 42, OtherEmail = "receiver@example.com", BillType = 7201 }, out strReturn));
             Billreceiver model = service.GetModel(7201);
             Assert.Equal(42, model.AdminID);
-            Assert.Equal("g4.receiver@example.com", model.OtherEmail);
+            Assert.Equal("receiver@example.com", model.OtherEmail);
             int id = model.BillReceiverID.Value;
             Assert.True(service.Exists(id));
 
-            model.OtherEmail = "g4.changed@example.com";
+            model.OtherEmail = "changed@example.com";
             model.AdminID = 43;
             Assert.Equal(0, service.Update(model, out strReturn));
-            Assert.Equal("g4.changed@example.com", service.GetModel(7201).OtherEmail);
+            Assert.Equal("changed@example.com", service.GetModel(7201).OtherEmail);
             Assert.Equal(43, Convert.ToInt32(service.GetObject("AdminID", "BillReceiverID=" + id)));
             Assert.Single(service.GetDataTable("BillType=7201").Rows);
 

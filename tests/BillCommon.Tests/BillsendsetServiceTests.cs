@@ -25,11 +25,11 @@ namespace BillCommon.Tests
             Assert.Equal(0, service.Delete("", out strReturn));
             Assert.False(service.Exists());
 
-            Billsendset model = new Billsendset { ServerAddress = "smtp.g4.example", Port = 25, UserName = "g4mail", PassWord = "secret", IsProxy = 1, ProxyType = 2, ProxyServerAddress = "proxy.g4.example", ProxyPort = 1080, ProxyName = "g4proxy", ProxyPassWord = "psecret" };
+            Billsendset model = new Billsendset { ServerAddress = "smtp.example", Port = 25, UserName = "mail", PassWord = "secret", IsProxy = 1, ProxyType = 2, ProxyServerAddress = "proxy.example", ProxyPort = 1080, ProxyName = "proxy", ProxyPassWord = "psecret" };
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.True(service.Exists());
             Billsendset read = service.GetModel();
-            Assert.Equal("smtp.g4.example", read.ServerAddress);
+            Assert.Equal("smtp.example", read.ServerAddress);
             Assert.Equal(25, read.Port);
             Assert.Equal(1080, read.ProxyPort);
             Assert.Equal("psecret", read.ProxyPassWord);
@@ -38,10 +38,10 @@ namespace BillCommon.Tests
             model.IsProxy = 0;
             Assert.Equal(0, service.Update(model, out strReturn));
             Assert.Equal(465, service.GetModel().Port);
-            Assert.Equal(0, Convert.ToInt32(service.GetObject("IsProxy", "UserName='g4mail'")));
-            Assert.Single(service.GetDataTable("UserName='g4mail'").Rows);
+            Assert.Equal(0, Convert.ToInt32(service.GetObject("IsProxy", "UserName='mail'")));
+            Assert.Single(service.GetDataTable("UserName='mail'").Rows);
 
-            Assert.Equal(0, service.Delete("UserName='g4mail'", out strReturn));
+            Assert.Equal(0, service.Delete("UserName='mail'", out strReturn));
             Assert.False(service.Exists());
             Assert.Null(service.GetModel());
         }

@@ -22,9 +22,9 @@ namespace BillCommon.Tests
         {
             IGoodbyeSMSWarningLogServer service = new GoodbyeSMSWarningLogServer(cn);
             string strReturn;
-            GoodbyeSMSWarningLog model = new GoodbyeSMSWarningLog { Receiver = "王五", ReceiveEmail = "g4.warn@example.com", SendTime = new DateTime(2024, 6, 1, 12, 0, 0), ReceiveObjects = "管理员", SendSubject = "G4挂机短信报警", SendContent = "短信发送失败", ExamineUser = "审核员", ExamineContent = "待审", IsSend = 0, UploadState = 0, SubfieldID = "1", SubfieldName = "总部", PBXBrand = "Avaya", PBXModel = "S8300" };
+            GoodbyeSMSWarningLog model = new GoodbyeSMSWarningLog { Receiver = "王五", ReceiveEmail = "warn@example.com", SendTime = new DateTime(2024, 6, 1, 12, 0, 0), ReceiveObjects = "管理员", SendSubject = "挂机短信报警", SendContent = "短信发送失败", ExamineUser = "审核员", ExamineContent = "待审", IsSend = 0, UploadState = 0, SubfieldID = "1", SubfieldName = "总部", PBXBrand = "Avaya", PBXModel = "S8300" };
             Assert.Equal(0, service.Add(model, out strReturn));
-            int id = Convert.ToInt32(service.GetObject("GoodbyeSMSWarningLogID", "SendSubject='G4挂机短信报警'"));
+            int id = Convert.ToInt32(service.GetObject("GoodbyeSMSWarningLogID", "SendSubject='挂机短信报警'"));
             Assert.True(service.Exists(id));
 
             model.GoodbyeSMSWarningLogID = id;
@@ -34,14 +34,14 @@ namespace BillCommon.Tests
             DataTable table = service.GetDataTable("GoodbyeSMSWarningLogID=" + id);
             Assert.Equal(1, Convert.ToInt32(table.Rows[0]["IsSend"]));
             Assert.Equal(new DateTime(2024, 6, 1, 12, 5, 0), Convert.ToDateTime(table.Rows[0]["SendTime"]));
-            Assert.Equal("g4.warn@example.com", table.Rows[0]["ReceiveEmail"]);
-            Assert.Equal("S8300", service.GetObject("PBXModel", "SendSubject='G4挂机短信报警'", "GoodbyeSMSWarningLogID desc"));
-            Assert.Equal(1, service.SelectCount("SendSubject='G4挂机短信报警'"));
-            Assert.Single(service.PageSelect(1, 10, "SendSubject='G4挂机短信报警'").Rows);
+            Assert.Equal("warn@example.com", table.Rows[0]["ReceiveEmail"]);
+            Assert.Equal("S8300", service.GetObject("PBXModel", "SendSubject='挂机短信报警'", "GoodbyeSMSWarningLogID desc"));
+            Assert.Equal(1, service.SelectCount("SendSubject='挂机短信报警'"));
+            Assert.Single(service.PageSelect(1, 10, "SendSubject='挂机短信报警'").Rows);
 
             Assert.Equal(0, service.Delete("GoodbyeSMSWarningLogID=" + id, out strReturn));
             Assert.False(service.Exists(id));
-            Assert.Equal(0, service.SelectCount("SendSubject='G4挂机短信报警'"));
+            Assert.Equal(0, service.SelectCount("SendSubject='挂机短信报警'"));
         }
 
         [Fact]
@@ -51,9 +51,9 @@ namespace BillCommon.Tests
             string strReturn;
             for (int i = 1; i <= 3; i++)
             {
-                Assert.Equal(0, service.Add(new GoodbyeSMSWarningLog { SendSubject = "G4报警分页", SendContent = "第" + i + "条", Receiver = "", ReceiveEmail = "" }, out strReturn));
+                Assert.Equal(0, service.Add(new GoodbyeSMSWarningLog { SendSubject = "报警分页", SendContent = "第" + i + "条", Receiver = "", ReceiveEmail = "" }, out strReturn));
             }
-            string where = "SendSubject='G4报警分页'";
+            string where = "SendSubject='报警分页'";
             Assert.Equal(3, service.SelectCount(where));
             DataTable page1 = service.PageSelect(1, 2, where);
             Assert.Equal(2, page1.Rows.Count);

@@ -24,20 +24,20 @@ namespace BillCommon.Tests
             IWeiXinIntegrationService service = new WeiXinIntegrationService(cn);
             string strReturn;
             Assert.Equal(0, service.Delete("", out strReturn));
-            Assert.Equal(0, service.Add(new WeiXinIntegration { IsStart = 1, IsCallOut = 1, IsCallIn = 0, IsMissCall = 1, IsWarning = 0, CompanyID = 5401, CompanyName = "G4微信公司" }, out strReturn));
+            Assert.Equal(0, service.Add(new WeiXinIntegration { IsStart = 1, IsCallOut = 1, IsCallIn = 0, IsMissCall = 1, IsWarning = 0, CompanyID = 5401, CompanyName = "微信公司" }, out strReturn));
             WeiXinIntegration model = service.GetModel();
             Assert.Equal(5401, model.CompanyID);
-            Assert.Equal("G4微信公司", model.CompanyName);
+            Assert.Equal("微信公司", model.CompanyName);
             Assert.Equal(1, model.IsMissCall);
             Assert.Equal(0, model.IsCallIn);
 
-            Assert.Equal("G4微信公司", service.GetObject("companyName", "companyID=5401"));
+            Assert.Equal("微信公司", service.GetObject("companyName", "companyID=5401"));
             Assert.Equal(5401, Convert.ToInt32(service.GetObject("companyID", "", "companyID desc")));
             Assert.Single(service.GetDataTable("companyID=5401").Rows);
 
-            Assert.False(service.Exists("g4-app"));
-            Assert.Equal(0, SqlExecuter.ExecuteSQL(cn, "update d_WeiXinIntegration set AppID='g4-app' where companyID=5401"));
-            Assert.True(service.Exists("g4-app"));
+            Assert.False(service.Exists("app"));
+            Assert.Equal(0, SqlExecuter.ExecuteSQL(cn, "update d_WeiXinIntegration set AppID='app' where companyID=5401"));
+            Assert.True(service.Exists("app"));
 
             Assert.Equal(0, service.Delete("companyID=5401", out strReturn));
             Assert.Null(service.GetModel());
