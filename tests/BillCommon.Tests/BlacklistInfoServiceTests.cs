@@ -23,20 +23,20 @@ namespace BillCommon.Tests
             IBlacklistInfoService service = new BlacklistInfoService(cn);
             string strReturn;
             BlacklistInfo model = new BlacklistInfo();
-            model.CallNumber = "G5-BL-13800000000";
+            model.CallNumber = "BL-13800000000";
             model.Remark = "骚扰电话";
             model.ReservedFile = "x";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("CallNumber='G5-BL-13800000000'");
+            DataTable table = service.GetDataTable("CallNumber='BL-13800000000'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["BlacklistInfoID"]);
             Assert.Equal("骚扰电话", table.Rows[0]["Remark"]);
-            DataTable page = service.PageSelect(1, 10, "CallNumber='G5-BL-13800000000'");
+            DataTable page = service.PageSelect(1, 10, "CallNumber='BL-13800000000'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["BlacklistInfoID"]));
-            Assert.Equal(1, service.SelectCount("CallNumber='G5-BL-13800000000'"));
+            Assert.Equal(1, service.SelectCount("CallNumber='BL-13800000000'"));
 
             model.BlacklistInfoID = id;
             model.Remark = "推销电话";

@@ -27,7 +27,7 @@ namespace BillCommon.Tests
             model.SendTime = new DateTime(2024, 4, 2, 9, 15, 0);
             model.ExamineUser = "admin";
             model.ExamineContent = "超出话费限额";
-            model.Receiver = "G5-CWL-a";
+            model.Receiver = "CWL-a";
             model.LimitObject = 1;
             model.LimitType = 2;
             model.ExtensionNum = "8001";
@@ -35,7 +35,7 @@ namespace BillCommon.Tests
             model.DepartmentName = "财务部";
             model.PhoneLimit = 100m;
             model.RealityCharge = 112.5m;
-            model.ReceiveEmail = "g5-cwl@example.com";
+            model.ReceiveEmail = "cwl@example.com";
             model.IsSend = 0;
             model.CallRecordID = 77;
             model.UploadState = 0;
@@ -45,7 +45,7 @@ namespace BillCommon.Tests
             model.PBXModel = "G3";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(ChargeWarningLogID)", "Receiver='G5-CWL-a'"));
+            int id = Convert.ToInt32(service.GetObject("max(ChargeWarningLogID)", "Receiver='CWL-a'"));
             Assert.True(service.Exists(id));
 
             Chargewarninglog read = service.GetModel(id);
@@ -61,11 +61,11 @@ namespace BillCommon.Tests
             Assert.Equal("S1", read.SubfieldID);
             Assert.Equal("G3", read.PBXModel);
             Assert.Equal("8001", service.GetObject("ExtensionNum", "ChargeWarningLogID=" + id, "ExtensionNum"));
-            Assert.Single(service.GetDataTable("Receiver='G5-CWL-a'").Rows);
-            DataTable page = service.PageSelect(1, 10, "Receiver='G5-CWL-a'");
+            Assert.Single(service.GetDataTable("Receiver='CWL-a'").Rows);
+            DataTable page = service.PageSelect(1, 10, "Receiver='CWL-a'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["ChargeWarningLogID"]));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-CWL-a'"));
+            Assert.Equal(1, service.SelectCount("Receiver='CWL-a'"));
 
             read.RealityCharge = 130m;
             read.EmployeeName = "李四";
@@ -87,12 +87,12 @@ namespace BillCommon.Tests
             IChargewarninglogService service = new ChargewarninglogService(cn);
             string strReturn;
             Chargewarninglog model = new Chargewarninglog();
-            model.Receiver = "G5-CWL-empty";
+            model.Receiver = "CWL-empty";
             model.ExamineUser = "";
             model.ExamineContent = "";
             Assert.Equal(0, service.Add(model, out strReturn));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-CWL-empty' and ExamineUser is null and ExamineContent is null and SendTime is null"));
-            service.Delete("Receiver='G5-CWL-empty'", out strReturn);
+            Assert.Equal(1, service.SelectCount("Receiver='CWL-empty' and ExamineUser is null and ExamineContent is null and SendTime is null"));
+            service.Delete("Receiver='CWL-empty'", out strReturn);
         }
 
         [Fact]

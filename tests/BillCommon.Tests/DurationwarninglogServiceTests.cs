@@ -32,7 +32,7 @@ namespace BillCommon.Tests
             model.SendTime = new DateTime(2024, 5, 6, 10, 0, 0);
             model.ExamineUser = "admin";
             model.ExamineContent = "通话时长超限";
-            model.Receiver = "G5-DWL-a";
+            model.Receiver = "DWL-a";
             model.ExtensionNum = "8002";
             model.EmployeeName = "王五";
             model.DepartmentName = "销售部";
@@ -40,7 +40,7 @@ namespace BillCommon.Tests
             model.StartTime = new DateTime(2024, 5, 6, 9, 0, 0);
             model.EndTime = new DateTime(2024, 5, 6, 9, 45, 30);
             model.CallDuration = new DateTime(1900, 1, 1, 0, 45, 30);
-            model.ReceiveEmail = "g5-dwl@example.com";
+            model.ReceiveEmail = "dwl@example.com";
             model.IsSend = 0;
             model.CallRecordID = 88;
             model.CallHour = new DateTime(1900, 1, 1, 0, 45, 30);
@@ -52,7 +52,7 @@ namespace BillCommon.Tests
             model.PBXModel = "HiPath";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(DurationWarningLogID)", "Receiver='G5-DWL-a'"));
+            int id = Convert.ToInt32(service.GetObject("max(DurationWarningLogID)", "Receiver='DWL-a'"));
             Assert.True(service.Exists(id));
 
             Durationwarninglog read = service.GetModel(id);
@@ -68,11 +68,11 @@ namespace BillCommon.Tests
             Assert.Equal(88, read.CallRecordID);
             Assert.Equal("HiPath", read.PBXModel);
             Assert.Equal("8002", service.GetObject("ExtensionNum", "DurationWarningLogID=" + id, "ExtensionNum"));
-            Assert.Single(service.GetDataTable("Receiver='G5-DWL-a'").Rows);
-            DataTable page = service.PageSelect(1, 10, "Receiver='G5-DWL-a'");
+            Assert.Single(service.GetDataTable("Receiver='DWL-a'").Rows);
+            DataTable page = service.PageSelect(1, 10, "Receiver='DWL-a'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["DurationWarningLogID"]));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-DWL-a'"));
+            Assert.Equal(1, service.SelectCount("Receiver='DWL-a'"));
 
             read.Charge = 6.2m;
             read.AreaName = "深圳";
@@ -94,12 +94,12 @@ namespace BillCommon.Tests
             IDurationwarninglogService service = new DurationwarninglogService(cn);
             string strReturn;
             Durationwarninglog model = new Durationwarninglog();
-            model.Receiver = "G5-DWL-empty";
+            model.Receiver = "DWL-empty";
             model.CallNumber = "";
             model.ExamineContent = "";
             Assert.Equal(0, service.Add(model, out strReturn));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-DWL-empty' and CallNumber is null and ExamineContent is null and CallDate is null"));
-            service.Delete("Receiver='G5-DWL-empty'", out strReturn);
+            Assert.Equal(1, service.SelectCount("Receiver='DWL-empty' and CallNumber is null and ExamineContent is null and CallDate is null"));
+            service.Delete("Receiver='DWL-empty'", out strReturn);
         }
 
         [Fact]

@@ -24,19 +24,19 @@ namespace BillCommon.Tests
             IHotWordsSetService service = new HotWordsSetService(cn);
             string strReturn;
             HotWordsSet model = new HotWordsSet();
-            model.HWMatchingName = "G5-HW-话费";
+            model.HWMatchingName = "HW-话费";
             model.HWReplaceName = "电话费";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("HWMatchingName='G5-HW-话费'");
+            DataTable table = service.GetDataTable("HWMatchingName='HW-话费'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["id"]);
             Assert.Equal("电话费", table.Rows[0]["HWReplaceName"]);
-            DataTable page = service.PageSelect(1, 10, "HWMatchingName='G5-HW-话费'");
+            DataTable page = service.PageSelect(1, 10, "HWMatchingName='HW-话费'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["id"]));
-            Assert.Equal(1, service.SelectCount("HWMatchingName='G5-HW-话费'"));
+            Assert.Equal(1, service.SelectCount("HWMatchingName='HW-话费'"));
 
             model.id = id;
             model.HWReplaceName = "通话费";
@@ -55,11 +55,11 @@ namespace BillCommon.Tests
             for (int i = 1; i <= 3; i++)
             {
                 HotWordsSet model = new HotWordsSet();
-                model.HWMatchingName = "G5-HW-page";
+                model.HWMatchingName = "HW-page";
                 model.HWReplaceName = "p" + i;
                 service.Add(model, out strReturn);
             }
-            string where = "HWMatchingName='G5-HW-page'";
+            string where = "HWMatchingName='HW-page'";
             Assert.Equal(3, service.SelectCount(where));
 
             DataTable first = service.PageSelect(1, 2, where);

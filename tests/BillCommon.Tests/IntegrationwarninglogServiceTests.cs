@@ -23,7 +23,7 @@ namespace BillCommon.Tests
             IIntegrationwarninglogService service = new IntegrationwarninglogService(cn);
             string strReturn;
             Integrationwarninglog model = new Integrationwarninglog();
-            model.Receiver = "G5-IWL-a";
+            model.Receiver = "IWL-a";
             model.StopTime = new DateTime(2024, 7, 3, 8, 0, 0);
             model.LastDuration = new DateTime(1900, 1, 1, 1, 30, 0);
             model.OutputType = 2;
@@ -31,7 +31,7 @@ namespace BillCommon.Tests
             model.Port = "9000";
             model.ExamineUser = "admin";
             model.ExamineContent = "集成输出中断";
-            model.ReceiveEmail = "g5-iwl@example.com";
+            model.ReceiveEmail = "iwl@example.com";
             model.IsSend = 0;
             model.SendTime = new DateTime(2024, 7, 3, 9, 30, 0);
             model.UploadState = 0;
@@ -41,7 +41,7 @@ namespace BillCommon.Tests
             model.PBXModel = "TDA";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(IntegrationWarningLogID)", "Receiver='G5-IWL-a'"));
+            int id = Convert.ToInt32(service.GetObject("max(IntegrationWarningLogID)", "Receiver='IWL-a'"));
             Assert.True(service.Exists(id));
 
             Integrationwarninglog read = service.GetModel(id);
@@ -54,7 +54,7 @@ namespace BillCommon.Tests
             Assert.Equal("集成输出中断", read.ExamineContent);
             Assert.Equal("TDA", read.PBXModel);
             Assert.Equal(new DateTime(2024, 7, 3, 9, 30, 0), service.GetObject("SendTime", "IntegrationWarningLogID=" + id, "SendTime"));
-            Assert.Single(service.GetDataTable("Receiver='G5-IWL-a'").Rows);
+            Assert.Single(service.GetDataTable("Receiver='IWL-a'").Rows);
 
             read.Port = "9001";
             read.IsSend = 1;
@@ -75,12 +75,12 @@ namespace BillCommon.Tests
             IIntegrationwarninglogService service = new IntegrationwarninglogService(cn);
             string strReturn;
             Integrationwarninglog model = new Integrationwarninglog();
-            model.Receiver = "G5-IWL-empty";
+            model.Receiver = "IWL-empty";
             model.RecordRemoteIP = "";
             model.Port = "";
             Assert.Equal(0, service.Add(model, out strReturn));
-            Assert.Equal(1, Convert.ToInt32(service.GetObject("count(*)", "Receiver='G5-IWL-empty' and RecordRemoteIP is null and Port is null and StopTime is null")));
-            service.Delete("Receiver='G5-IWL-empty'", out strReturn);
+            Assert.Equal(1, Convert.ToInt32(service.GetObject("count(*)", "Receiver='IWL-empty' and RecordRemoteIP is null and Port is null and StopTime is null")));
+            service.Delete("Receiver='IWL-empty'", out strReturn);
         }
 
         [Fact]

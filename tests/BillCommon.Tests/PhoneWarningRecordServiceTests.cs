@@ -24,22 +24,22 @@ namespace BillCommon.Tests
             string strReturn;
             PhoneWarningRecord model = new PhoneWarningRecord();
             model.YJDate = new DateTime(2024, 8, 9, 14, 20, 0);
-            model.ExtensionNum = "G5-PWR-8101";
+            model.ExtensionNum = "PWR-8101";
             model.YJCS = "第1次预警";
             model.WarningType = 1;
             model.ReservedFile = "r";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("ExtensionNum='G5-PWR-8101'");
+            DataTable table = service.GetDataTable("ExtensionNum='PWR-8101'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["ID"]);
             Assert.Equal(new DateTime(2024, 8, 9, 14, 20, 0), Convert.ToDateTime(table.Rows[0]["YJDate"]));
             Assert.Equal("第1次预警", table.Rows[0]["YJCS"]);
-            DataTable page = service.PageSelect(1, 10, "ExtensionNum='G5-PWR-8101'");
+            DataTable page = service.PageSelect(1, 10, "ExtensionNum='PWR-8101'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["ID"]));
-            Assert.Equal(1, service.SelectCount("ExtensionNum='G5-PWR-8101'"));
+            Assert.Equal(1, service.SelectCount("ExtensionNum='PWR-8101'"));
 
             model.ID = id;
             model.YJCS = "第2次预警";

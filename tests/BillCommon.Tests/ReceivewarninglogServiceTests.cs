@@ -23,12 +23,12 @@ namespace BillCommon.Tests
             IReceivewarninglogService service = new ReceivewarninglogService(cn);
             string strReturn;
             Receivewarninglog model = new Receivewarninglog();
-            model.Receiver = "G5-RWL-a";
+            model.Receiver = "RWL-a";
             model.WarningDuration = new DateTime(1900, 1, 1, 2, 0, 0);
             model.SendTime = new DateTime(2024, 6, 1, 12, 0, 0);
             model.ExamineUser = "admin";
             model.ExamineContent = "长时间未收到话单";
-            model.ReceiveEmail = "g5-rwl@example.com";
+            model.ReceiveEmail = "rwl@example.com";
             model.IsSend = 0;
             model.StopTime = new DateTime(2024, 6, 1, 10, 0, 0);
             model.UploadState = 0;
@@ -38,7 +38,7 @@ namespace BillCommon.Tests
             model.PBXModel = "SV9100";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(ReceiveWarningLogID)", "Receiver='G5-RWL-a'"));
+            int id = Convert.ToInt32(service.GetObject("max(ReceiveWarningLogID)", "Receiver='RWL-a'"));
             Assert.True(service.Exists(id));
 
             Receivewarninglog read = service.GetModel(id);
@@ -50,11 +50,11 @@ namespace BillCommon.Tests
             Assert.Equal("分部三", read.SubfieldName);
             Assert.Equal("SV9100", read.PBXModel);
             Assert.Equal("NEC", service.GetObject("PBXBrand", "ReceiveWarningLogID=" + id, "PBXBrand"));
-            Assert.Single(service.GetDataTable("Receiver='G5-RWL-a'").Rows);
-            DataTable page = service.PageSelect(1, 10, "Receiver='G5-RWL-a'");
+            Assert.Single(service.GetDataTable("Receiver='RWL-a'").Rows);
+            DataTable page = service.PageSelect(1, 10, "Receiver='RWL-a'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["ReceiveWarningLogID"]));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-RWL-a'"));
+            Assert.Equal(1, service.SelectCount("Receiver='RWL-a'"));
 
             read.StopTime = new DateTime(2024, 6, 1, 11, 0, 0);
             read.ExamineUser = "auditor";
@@ -76,12 +76,12 @@ namespace BillCommon.Tests
             IReceivewarninglogService service = new ReceivewarninglogService(cn);
             string strReturn;
             Receivewarninglog model = new Receivewarninglog();
-            model.Receiver = "G5-RWL-empty";
+            model.Receiver = "RWL-empty";
             model.ReceiveEmail = "";
             model.SubfieldID = "";
             Assert.Equal(0, service.Add(model, out strReturn));
-            Assert.Equal(1, service.SelectCount("Receiver='G5-RWL-empty' and ReceiveEmail is null and SubfieldID is null and StopTime is null"));
-            service.Delete("Receiver='G5-RWL-empty'", out strReturn);
+            Assert.Equal(1, service.SelectCount("Receiver='RWL-empty' and ReceiveEmail is null and SubfieldID is null and StopTime is null"));
+            service.Delete("Receiver='RWL-empty'", out strReturn);
         }
 
         [Fact]

@@ -23,22 +23,22 @@ namespace BillCommon.Tests
             ISensitiveSetService service = new SensitiveSetService(cn);
             string strReturn;
             SensitiveSet model = new SensitiveSet();
-            model.SensitiveName = "G5-SS-投诉";
+            model.SensitiveName = "SS-投诉";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("SensitiveName='G5-SS-投诉'");
+            DataTable table = service.GetDataTable("SensitiveName='SS-投诉'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["id"]);
-            DataTable page = service.PageSelect(1, 10, "SensitiveName='G5-SS-投诉'");
+            DataTable page = service.PageSelect(1, 10, "SensitiveName='SS-投诉'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["id"]));
-            Assert.Equal(1, service.SelectCount("SensitiveName='G5-SS-投诉'"));
+            Assert.Equal(1, service.SelectCount("SensitiveName='SS-投诉'"));
 
             model.id = id;
-            model.SensitiveName = "G5-SS-退款";
+            model.SensitiveName = "SS-退款";
             Assert.Equal(0, service.Update(model, out strReturn));
-            Assert.Equal("G5-SS-退款", service.GetDataTable("id=" + id).Rows[0]["SensitiveName"]);
+            Assert.Equal("SS-退款", service.GetDataTable("id=" + id).Rows[0]["SensitiveName"]);
 
             Assert.Equal(0, service.Delete("id=" + id, out strReturn));
             Assert.Equal(0, service.SelectCount("id=" + id));

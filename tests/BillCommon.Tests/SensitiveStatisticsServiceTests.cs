@@ -23,21 +23,21 @@ namespace BillCommon.Tests
             ISensitiveStatisticsService service = new SensitiveStatisticsService(cn);
             string strReturn;
             SensitiveStatistics model = new SensitiveStatistics();
-            model.SensitiveName = "G5-SST-投诉";
+            model.SensitiveName = "SST-投诉";
             model.SensitiveDate = new DateTime(2024, 9, 10);
             model.SensitiveCount = 4;
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("SensitiveName='G5-SST-投诉'");
+            DataTable table = service.GetDataTable("SensitiveName='SST-投诉'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["id"]);
             Assert.Equal(new DateTime(2024, 9, 10), Convert.ToDateTime(table.Rows[0]["SensitiveDate"]));
             Assert.Equal(4, Convert.ToInt32(table.Rows[0]["SensitiveCount"]));
-            DataTable page = service.PageSelect(1, 10, "SensitiveName='G5-SST-投诉'");
+            DataTable page = service.PageSelect(1, 10, "SensitiveName='SST-投诉'");
             Assert.Single(page.Rows);
             Assert.Equal(id, Convert.ToInt32(page.Rows[0]["id"]));
-            Assert.Equal(1, service.SelectCount("SensitiveName='G5-SST-投诉'"));
+            Assert.Equal(1, service.SelectCount("SensitiveName='SST-投诉'"));
 
             model.id = id;
             model.SensitiveCount = 9;

@@ -22,19 +22,19 @@ namespace BillCommon.Tests
         {
             ISensitiveWordsService service = new SensitiveWordsService(cn);
             string strReturn;
-            Assert.Equal(0, service.Add("G5-SW-敏感", out strReturn));
+            Assert.Equal(0, service.Add("SW-敏感", out strReturn));
             Assert.Equal(string.Empty, strReturn);
 
-            DataTable table = service.GetDataTable("Words='G5-SW-敏感'");
+            DataTable table = service.GetDataTable("Words='SW-敏感'");
             Assert.Single(table.Rows);
             int id = Convert.ToInt32(table.Rows[0]["ID"]);
             SensitiveWords model = service.GetModel(id);
             Assert.Equal(id, model.Id);
-            Assert.Equal("G5-SW-敏感", model.Words);
+            Assert.Equal("SW-敏感", model.Words);
 
-            model.Words = "G5-SW-替换";
+            model.Words = "SW-替换";
             Assert.Equal(0, service.Update(model, out strReturn));
-            Assert.Equal("G5-SW-替换", service.GetModel(id).Words);
+            Assert.Equal("SW-替换", service.GetModel(id).Words);
 
             Assert.Equal(0, service.Delete("ID=" + id, out strReturn));
             Assert.Null(service.GetModel(id));

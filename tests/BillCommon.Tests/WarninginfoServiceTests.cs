@@ -31,8 +31,8 @@ namespace BillCommon.Tests
             model.IsDeptReceive = 0;
             model.IsEmployeeReceive = 1;
             model.IsOtherReceive = 0;
-            model.Subject = "G5-WI-话费警告";
-            model.Content = "G5-WI-content";
+            model.Subject = "WI-话费警告";
+            model.Content = "WI-content";
             model.TakeEffectDay = "1,2,3";
             model.TakeEffectStartTime = new DateTime(2024, 3, 1, 8, 0, 0);
             model.TakeEffectEndTime = new DateTime(2024, 3, 1, 18, 30, 0);
@@ -45,23 +45,23 @@ namespace BillCommon.Tests
             Assert.Equal(3, read.BalanceDay);
             Assert.Equal(600, read.WarningDuration);
             Assert.Equal(1, read.IsEmployeeReceive);
-            Assert.Equal("G5-WI-话费警告", read.Subject);
-            Assert.Equal("G5-WI-content", read.Content);
+            Assert.Equal("WI-话费警告", read.Subject);
+            Assert.Equal("WI-content", read.Content);
             Assert.Equal("1,2,3", read.TakeEffectDay);
             Assert.Equal(new DateTime(2024, 3, 1, 8, 0, 0), read.TakeEffectStartTime);
             Assert.Equal(new DateTime(2024, 3, 1, 18, 30, 0), read.TakeEffectEndTime);
-            Assert.Equal("G5-WI-content", service.GetObject("Content", "WarningType=5901"));
+            Assert.Equal("WI-content", service.GetObject("Content", "WarningType=5901"));
             Assert.Equal(600, Convert.ToInt32(service.GetObject("WarningDuration", "WarningType=5901", "WarningDuration")));
             Assert.Single(service.GetDataTable("WarningType=5901").Rows);
 
-            Assert.Equal(0, service.Add(new Warninginfo { WarningType = 5903, Subject = "G5-WI-other" }, out strReturn));
-            model.Subject = "G5-WI-updated";
+            Assert.Equal(0, service.Add(new Warninginfo { WarningType = 5903, Subject = "WI-other" }, out strReturn));
+            model.Subject = "WI-updated";
             model.BalanceDay = 7;
             Assert.Equal(0, service.Update(model, out strReturn));
             read = service.GetModel(5901);
-            Assert.Equal("G5-WI-updated", read.Subject);
+            Assert.Equal("WI-updated", read.Subject);
             Assert.Equal(7, read.BalanceDay);
-            Assert.Equal("G5-WI-other", service.GetModel(5903).Subject);
+            Assert.Equal("WI-other", service.GetModel(5903).Subject);
             Assert.Equal(0, service.Delete("WarningType=5903", out strReturn));
 
             Assert.Equal(0, service.Delete("WarningType=5901", out strReturn));
@@ -76,7 +76,7 @@ namespace BillCommon.Tests
             string strReturn;
             Warninginfo model = new Warninginfo();
             model.WarningType = 5902;
-            model.Subject = "G5-WI-empty";
+            model.Subject = "WI-empty";
             model.TakeEffectDay = "";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(1, Convert.ToInt32(service.GetObject("count(*)", "WarningType=5902 and TakeEffectDay is null and TakeEffectStartTime is null")));

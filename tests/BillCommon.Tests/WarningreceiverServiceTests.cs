@@ -25,25 +25,25 @@ namespace BillCommon.Tests
             Warningreceiver model = new Warningreceiver();
             model.AdminID = 6001;
             model.WarningType = 2;
-            model.OtherEmail = "g5-wr-a@example.com";
+            model.OtherEmail = "wr-a@example.com";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(WarningReceiverID)", "OtherEmail='g5-wr-a@example.com'"));
+            int id = Convert.ToInt32(service.GetObject("max(WarningReceiverID)", "OtherEmail='wr-a@example.com'"));
             Assert.True(service.Exists(id));
 
             Warningreceiver read = service.GetModel(id);
             Assert.Equal(id, read.WarningReceiverID);
             Assert.Equal(6001, read.AdminID);
             Assert.Equal(2, read.WarningType);
-            Assert.Equal("g5-wr-a@example.com", read.OtherEmail);
+            Assert.Equal("wr-a@example.com", read.OtherEmail);
             Assert.Equal(6001, Convert.ToInt32(service.GetObject("AdminID", "WarningReceiverID=" + id, "AdminID")));
             Assert.Single(service.GetDataTable("AdminID=6001").Rows);
 
-            read.OtherEmail = "g5-wr-b@example.com";
+            read.OtherEmail = "wr-b@example.com";
             read.WarningType = 3;
             Assert.Equal(0, service.Update(read, out strReturn));
             read = service.GetModel(id);
-            Assert.Equal("g5-wr-b@example.com", read.OtherEmail);
+            Assert.Equal("wr-b@example.com", read.OtherEmail);
             Assert.Equal(3, read.WarningType);
 
             Assert.Equal(0, service.Delete("WarningReceiverID=" + id, out strReturn));
@@ -58,9 +58,9 @@ namespace BillCommon.Tests
             string strReturn;
             Warningreceiver model = new Warningreceiver();
             model.WarningType = 6002;
-            model.OtherEmail = "g5-wr-empty@example.com";
+            model.OtherEmail = "wr-empty@example.com";
             service.Add(model, out strReturn);
-            int id = Convert.ToInt32(service.GetObject("max(WarningReceiverID)", "OtherEmail='g5-wr-empty@example.com'"));
+            int id = Convert.ToInt32(service.GetObject("max(WarningReceiverID)", "OtherEmail='wr-empty@example.com'"));
             Assert.Null(service.GetObject("AdminID", "WarningReceiverID=" + id));
 
             model.WarningReceiverID = id;

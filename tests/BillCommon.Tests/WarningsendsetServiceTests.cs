@@ -27,45 +27,45 @@ namespace BillCommon.Tests
             Assert.Null(service.GetModel());
 
             Warningsendset model = new Warningsendset();
-            model.ServerAddress = "smtp.g5.example";
+            model.ServerAddress = "smtp.example";
             model.Port = 25;
-            model.UserName = "g5-ws-user";
+            model.UserName = "ws-user";
             model.PassWord = "secret";
             model.IsProxy = 1;
             model.ProxyType = 2;
-            model.ProxyServerAddress = "proxy.g5.example";
+            model.ProxyServerAddress = "proxy.example";
             model.ProxyPort = 1080;
-            model.ProxyName = "g5-ws-proxy";
+            model.ProxyName = "ws-proxy";
             model.ProxyPassWord = "proxysecret";
             Assert.Equal(0, service.Add(model, out strReturn));
             Assert.Equal(string.Empty, strReturn);
             Assert.True(service.Exists());
 
             Warningsendset read = service.GetModel();
-            Assert.Equal("smtp.g5.example", read.ServerAddress);
+            Assert.Equal("smtp.example", read.ServerAddress);
             Assert.Equal(25, read.Port);
-            Assert.Equal("g5-ws-user", read.UserName);
+            Assert.Equal("ws-user", read.UserName);
             Assert.Equal("secret", read.PassWord);
             Assert.Equal(1, read.IsProxy);
             Assert.Equal(2, read.ProxyType);
-            Assert.Equal("proxy.g5.example", read.ProxyServerAddress);
+            Assert.Equal("proxy.example", read.ProxyServerAddress);
             Assert.Equal(1080, read.ProxyPort);
-            Assert.Equal("g5-ws-proxy", read.ProxyName);
+            Assert.Equal("ws-proxy", read.ProxyName);
             Assert.Equal("proxysecret", read.ProxyPassWord);
-            Assert.Equal("g5-ws-user", service.GetObject("UserName", "Port=25"));
+            Assert.Equal("ws-user", service.GetObject("UserName", "Port=25"));
             Assert.Equal(1080, Convert.ToInt32(service.GetObject("ProxyPort", "", "ProxyPort")));
             Assert.Single(service.GetDataTable("").Rows);
 
-            model.ServerAddress = "mail.g5.example";
+            model.ServerAddress = "mail.example";
             model.Port = 465;
             model.IsProxy = 0;
             Assert.Equal(0, service.Update(model, out strReturn));
             read = service.GetModel();
-            Assert.Equal("mail.g5.example", read.ServerAddress);
+            Assert.Equal("mail.example", read.ServerAddress);
             Assert.Equal(465, read.Port);
             Assert.Equal(0, read.IsProxy);
 
-            Assert.Equal(0, service.Delete("UserName='g5-ws-user'", out strReturn));
+            Assert.Equal(0, service.Delete("UserName='ws-user'", out strReturn));
             Assert.False(service.Exists());
             Assert.Empty(service.GetDataTable("").Rows);
         }
